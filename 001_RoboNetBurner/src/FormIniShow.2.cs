@@ -1,0 +1,36 @@
+using System;
+using System.Windows.Forms;
+using RoboterStatus;
+using System.IO;
+
+namespace RoboNetBurner
+{
+    public partial class FormIniShow : IxnotorForm
+    {
+        string _RoboterIniFile = "";
+        string _RoboterName = "";
+
+        public FormIniShow(string RoboterIniFile, string RoboterName)
+        {
+            InitializeComponent();
+            _RoboterIniFile = RoboterIniFile;
+            _RoboterName = RoboterName;
+            this.Text = "Ini: " + _RoboterName;
+        }
+
+        private void FormIniShow_Load(object sender, EventArgs e)
+        {
+            StreamReader inifile = new StreamReader(_RoboterIniFile);
+            textBox1.Text = inifile.ReadToEnd();
+            inifile.Close();
+        }
+
+        private void FormIniShow_KeyPress(object sender, KeyPressEventArgs e)
+        {
+            if (e.KeyChar == 27)
+            {
+                this.Close();
+            }
+        }
+    }
+}

@@ -15,7 +15,7 @@ using System.Runtime.InteropServices;
  */
 namespace RoboNetBurner
 {
-   public partial class RoboterStatusForm : RoboterStatus.KarleyForm
+   public partial class RoboterStatusForm : RoboterStatus.IxnotorForm
    {
       /// <summary>
       /// Makes RemoveMenu read its position argument as a zero-based index rather than a command

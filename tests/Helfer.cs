@@ -1,0 +1,117 @@
+using System.Reflection;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace RoboNetBurner.Tests
+{
+    /// <summary>
+    /// Hilfen fuer Tests der Fenster: private Felder lesen, Methoden aufrufen, modale Fenster
+    /// bedienen, waehrend der Test in ShowDialog wartet.
+    /// </summary>
+    internal static class Helfer
+    {
+        public static T Feld<T>(object obj, string name) =>
+            (T)obj.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(obj);
+
+        public static object Rufe(object obj, string name, params object[] args) =>
+            obj.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(obj, args);
+
+        public static IEnumerable<T> Alle<T>(Control c) where T : Control =>
+            c.Controls.Cast<Control>().SelectMany(k => (k is T t ? new[] { t } : new T[0]).Concat(Alle<T>(k)));
+
+        /// <summary>
+        /// Fuehrt den Test in einem eigenen Thread aus: jeder Thread hat unter Mono seine eigene
+        /// Nachrichtenschlange, so bleibt nichts von einem Test (etwa Application.Exit) fuer den
+        /// naechsten liegen.
+        /// </summary>
+        public static void ImThread(Action test)
+        {
+            Exception fehler = null;
+            Thread thread = new Thread(() =>
+            {
+                try { test(); }
+                catch (Exception ex) { fehler = ex; }
+            });
+            thread.SetApartmentState(ApartmentState.STA);
+            thread.Start();
+            thread.Join();
+            if (fehler != null)
+                System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(fehler).Throw();
+        }
+
+        /// <summary>Text eines Meldungsfensters (Mono: MessageBoxForm) oder eines Formulars.</summary>
+        public static string Meldung(Form f)
+        {
+            FieldInfo feld = f.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
+            return feld != null ? (string)feld.GetValue(f) : f.Text;
+        }
+
+        /// <summary>
+        /// Wartet (im laufenden Nachrichtenfluss) auf ein weiteres offenes Fenster, gibt es an die
+        /// Aktion und schliesst es, falls die Aktion es offen liess; gibt die Aktion true zurueck,
+        /// wartet er auf das naechste. Die gesehenen Meldungen landen in der Liste.
+        /// </summary>
+        public static List<string> Bediene(Func<Form, bool> aktion = null)
+        {
+            List<string> gesehen = new List<string>();
+            HashSet<Form> vorher = new HashSet<Form>(Application.OpenForms.Cast<Form>());
+            System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 50 };
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form f in Application.OpenForms.Cast<Form>().Where(x => !vorher.Contains(x) && x.Visible).ToList())
+                {
+                    vorher.Add(f);
+                    gesehen.Add(Meldung(f));
+                    bool weiter = aktion?.Invoke(f) ?? false;
+                    if (!f.IsDisposed && f.Visible)
+                        f.Close();
+                    if (!weiter)
+                        timer.Stop();
+                }
+            };
+            timer.Start();
+            return gesehen;
+        }
+    }
+
+    /// <summary>Ein leerer PTBurn-Ordner im Temp-Verzeichnis.</summary>
+    public class JobOrdner : IDisposable
+    {
+        public readonly string Pfad = Path.Combine(Path.GetTempPath(), "ptb" + Guid.NewGuid().ToString("N"));
+
+        public JobOrdner()
+        {
+            Directory.CreateDirectory(Path.Combine(Pfad, "Status"));
+            Directory.CreateDirectory(Path.Combine(Pfad, "Settings"));
+        }
+
+        public string Datei(string relativ, string inhalt)
+        {
+            string p = Path.Combine(Pfad, relativ);
+            Directory.CreateDirectory(Path.GetDirectoryName(p));
+            File.WriteAllText(p, inhalt, RoboterStatus.PtburnText.Ansi);
+            return p;
+        }
+
+        /// <summary>SystemStatus.txt mit den Robotern Name:Typ.</summary>
+        public void System(string sysFehler, params string[] roboter)
+        {
+            string s = "[RobotList]\r\n";
+            for (int i = 0; i < 4; i++)
+                s += "Robot" + i + "=" + (i < roboter.Length ? roboter[i].Split(':')[0] : "") + "\r\n";
+            s += "[System]\r\nSysErrorNumber=" + (sysFehler == "" ? "0" : "5") + "\r\nSysErrorString=" + sysFehler + "\r\nServerTickCount=42\r\nPtburnSWVer=3.1\r\nServerTime=12/18/2026 10:00:00\r\n";
+            foreach (string r in roboter)
+            {
+                string[] t = r.Split(':');
+                s += "[" + t[0] + "]\r\nStatusFile=" + t[0] + ".txt\r\nRobotType=" + t[1] + "\r\nCartridgeType0=1\r\nCartridgeFill0=73\r\nSysErrorNumber=0\r\nDiscsInLeftBin=50\r\nDiscsInRightBin=20\r\n";
+            }
+            Datei("Status\\SystemStatus.txt".Replace('\\', Path.DirectorySeparatorChar), s);
+        }
+
+        public void Dispose()
+        {
+            try { Directory.Delete(Pfad, true); } catch (IOException) { }
+        }
+    }
+}

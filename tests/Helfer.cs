@@ -20,22 +20,67 @@ namespace RoboNetBurner.Tests
         public static IEnumerable<T> Alle<T>(Control c) where T : Control =>
             c.Controls.Cast<Control>().SelectMany(k => (k is T t ? new[] { t } : new T[0]).Concat(Alle<T>(k)));
 
+        private static readonly System.Collections.Concurrent.BlockingCollection<Action> _Auftraege = new System.Collections.Concurrent.BlockingCollection<Action>();
+        private static readonly Lazy<Thread> _UiThread = new Lazy<Thread>(() =>
+        {
+            Thread thread = new Thread(() =>
+            {
+                // Mono leitet alle Posts des SynchronizationContext an das Fenster, das zuerst
+                // angelegt wurde: darum laufen alle Fenstertests auf diesem einen Thread.
+                using (new Control()) { }
+                foreach (Action auftrag in _Auftraege.GetConsumingEnumerable())
+                    auftrag();
+            }) { IsBackground = true };
+            thread.SetApartmentState(ApartmentState.STA);
+            thread.Start();
+            return thread;
+        });
+
+        /// <summary>Fuehrt den Test auf dem UI-Thread der Tests aus.</summary>
+        public static void ImThread(Action test) => Auf(() => _UiThread.Value, test);
+
         /// <summary>
-        /// Fuehrt den Test in einem eigenen Thread aus: jeder Thread hat unter Mono seine eigene
-        /// Nachrichtenschlange, so bleibt nichts von einem Test (etwa Application.Exit) fuer den
-        /// naechsten liegen.
+        /// Fuehrt den Test in einem eigenen, neuen Thread aus (fuer Application.Exit, das die
+        /// Nachrichtenschleife seines Threads beendet).
         /// </summary>
-        public static void ImThread(Action test)
+        public static void ImNeuenThread(Action test) => Auf(null, test);
+
+        private static void Auf(Func<Thread> ui, Action test)
         {
             Exception fehler = null;
-            Thread thread = new Thread(() =>
+            using ManualResetEventSlim fertig = new ManualResetEventSlim();
+            Action auftrag = () =>
             {
                 try { test(); }
                 catch (Exception ex) { fehler = ex; }
-            });
-            thread.SetApartmentState(ApartmentState.STA);
-            thread.Start();
-            thread.Join();
+                finally { fertig.Set(); }
+            };
+            if (ui != null)
+            {
+                ui();
+                _Auftraege.Add(auftrag);
+            }
+            else
+            {
+                _ = _UiThread.Value;
+                Thread thread = new Thread(() => auftrag());
+                thread.SetApartmentState(ApartmentState.STA);
+                thread.Start();
+            }
+            fertig.Wait();
+            if (ui == null)
+            {
+                // Application.Exit hinterlaesst unter Mono eine Beenden-Nachricht, die die naechste
+                // modale Schleife des UI-Threads sofort enden liesse: ein kurzer Dialog nimmt sie auf.
+                ImThread(() =>
+                {
+                    using Form schlucker = new Form();
+                    System.Windows.Forms.Timer zu = new System.Windows.Forms.Timer { Interval = 300 };
+                    zu.Tick += (s, e) => { zu.Stop(); schlucker.Close(); };
+                    zu.Start();
+                    schlucker.ShowDialog();
+                });
+            }
             if (fehler != null)
                 System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(fehler).Throw();
         }

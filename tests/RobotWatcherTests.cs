@@ -144,8 +144,12 @@ namespace RoboNetBurner.Tests
                 }
                 Assert.Equal(new[] { "PTBurn status file not found - is the PTBurn service running?" }, meldungen);
 
+            });
+            // Form1 ruft dann Application.Exit, das die Nachrichtenschleife seines Threads beendet
+            Helfer.ImNeuenThread(() =>
+            {
                 WatcherSettings.Default.PTBurnPath = Path.Combine(_Ordner.Pfad, "gibtsnicht");
-                meldungen = Helfer.Bediene();
+                List<string> meldungen = Helfer.Bediene();
                 using (Form1 form = new Form1())
                     Assert.False(Helfer.Feld<System.Windows.Forms.Timer>(form, "IniCopyTimer").Enabled);
                 Assert.StartsWith("Please install PTBurn first", meldungen.Single());

@@ -29,7 +29,7 @@ public class OptionsPage : UserControl
     private CheckBox _cbDesktop = null!;
     private CheckBox _cbRights = null!;
 
-    public OptionsPage(IReadOnlySet<string> payloadFolders)
+    public OptionsPage(ISet<string> payloadFolders)
     {
         InitializeComponent();
         // ApplyPreset never touches the extra-program boxes, so the visibility and unchecked state
@@ -60,7 +60,7 @@ public class OptionsPage : UserControl
     /// <summary>
     /// Blendet Zusatzprogramme aus, deren Ordner nicht im Installationspaket liegt.
     /// </summary>
-    private void ZusatzprogrammeEinschraenken(IReadOnlySet<string> payloadFolders)
+    private void ZusatzprogrammeEinschraenken(ISet<string> payloadFolders)
     {
         // An empty set skips filtering entirely, so all three extras stay visible at their
         // designer positions.

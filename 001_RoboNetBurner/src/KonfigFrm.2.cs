@@ -224,20 +224,6 @@ namespace RoboNetBurner
         }
         #endregion
         #region Private Methoden
-        private String LokalerPTBurnPfadAufServer()
-        {
-            String Pfad = "";
-
-            if (File.Exists(this.tb_ptburn.Text + "\\Settings\\PTSETUP.INI"))
-            {
-                CfgFile ConfigDatei = new CfgFile(this.tb_ptburn.Text + "\\Settings\\PTSETUP.INI");
-                Pfad = ConfigDatei.getValue("PTBurn_Settings", "LocalPath", false);
-                // letztes backslash entfernen:
-                Pfad = Pfad.Substring(0, Pfad.Length - 1);
-            }
-            return Pfad;
-
-        }
         #endregion
 
         private void btn_formular_select_Click(object sender, EventArgs e)

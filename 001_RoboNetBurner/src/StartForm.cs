@@ -1,0 +1,122 @@
+using RoboNetBurner.Resources;
+using Settings = RoboNetBurner.Properties.Settings;
+
+namespace RoboNetBurner
+{
+    /// <summary>
+    /// Hauptfenster (MDI): öffnet die Jobliste und je Roboter ein RoboterStatusForm, dazu das Menü
+    /// für Einstellungen, Etikettenvorlagen und Beenden.
+    /// </summary>
+    public class StartForm : IxnotorForm
+    {
+        /// <summary>Der PTBurn-Jobordner aus den Einstellungen, ohne abschließenden Backslash.</summary>
+        public static string PTBurnPfad = Settings.Default.PTBurnPath.TrimEnd('\\');
+
+        private List<RoboterConFigClass> _Roboterliste = new List<RoboterConFigClass>();
+        private readonly List<RoboterStatusForm> _Roboterfenster = new List<RoboterStatusForm>();
+        private JobsFrm _Jobliste;
+
+        public StartForm()
+        {
+            Text = "RoboNetBurner";
+            IsMdiContainer = true;
+            WindowState = FormWindowState.Maximized;
+            MenuStrip menu = new MenuStrip();
+            ToolStripMenuItem datei = new ToolStripMenuItem("&Datei");
+            datei.DropDownItems.Add("&Einstellungen", null, (s, e) => Einstellungen());
+            datei.DropDownItems.Add("E&tikettenvorlagen", null, (s, e) => new FormulareFrm().ShowDialog(this));
+            datei.DropDownItems.Add(new ToolStripSeparator());
+            datei.DropDownItems.Add("&Beenden", null, (s, e) => Close());
+            menu.Items.Add(datei);
+            MainMenuStrip = menu;
+            Controls.Add(menu);
+            Load += (s, e) =>
+            {
+                checkPTBurnPath();
+                FensterOeffnen();
+            };
+        }
+
+        /// <summary>
+        /// Der Ordner, wie der PTBurn-Server ihn sieht: [PTBurn_Settings] LocalPath aus
+        /// path\Settings\PTSETUP.INI ohne den letzten Backslash; "" ohne die Ini.
+        /// </summary>
+        public static string ServerPfadErmitteln(string path)
+        {
+            String Pfad = "";
+
+            if (File.Exists(path + "\\Settings\\PTSETUP.INI"))
+            {
+                CfgFile ConfigDatei = new CfgFile(path + "\\Settings\\PTSETUP.INI");
+                Pfad = ConfigDatei.getValue("PTBurn_Settings", "LocalPath", false);
+                // letztes backslash entfernen:
+                Pfad = Pfad.TrimEnd('\\');
+            }
+            return Pfad;
+        }
+
+        /// <summary>
+        /// Übernimmt PTBurnPfad neu aus den Einstellungen und meldet, wenn der Ordner oder seine
+        /// Settings\PTSETUP.INI fehlt.
+        /// </summary>
+        public static void checkPTBurnPath()
+        {
+            PTBurnPfad = Settings.Default.PTBurnPath.TrimEnd('\\');
+            if (!Directory.Exists(PTBurnPfad) || !File.Exists(PTBurnPfad + "\\Settings\\PTSETUP.INI"))
+            {
+                IxnotorDialog.Show(sprache.Konfig_DirError, sprache.MsgBox_Warnung, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+            }
+        }
+
+        private bool OrdnerGueltig => Directory.Exists(PTBurnPfad) && File.Exists(PTBurnPfad + "\\Settings\\PTSETUP.INI");
+
+        /// <summary>
+        /// Die Roboter aus [RobotList] von Status\SystemStatus.txt; in der Liste stehen nur die
+        /// mit einer Status\Robotername.xml.
+        /// </summary>
+        private List<(string Name, string Typ, string IniFile)> RoboterLesen()
+        {
+            CfgFile system = new CfgFile(PTBurnPfad + "\\Status\\SystemStatus.txt");
+            var roboter = new List<(string, string, string)>();
+            for (int i = 0; i < 4; i++)
+            {
+                string name = system.getValue("RobotList", "Robot" + i);
+                if (name.Length > 2)
+                    roboter.Add((name, system.getValue(name, "RobotType"), system.getValue(name, "StatusFile")));
+            }
+            _Roboterliste = roboter.Where(r => File.Exists(PTBurnPfad + "\\Status\\" + r.Item1 + ".xml"))
+                .Select(r => new RoboterConFigClass(PTBurnPfad + "\\Status\\" + r.Item1 + ".xml", r.Item1, r.Item2, r.Item3)).ToList();
+            return roboter;
+        }
+
+        private void FensterOeffnen()
+        {
+            foreach (Form f in _Roboterfenster.Cast<Form>().Append(_Jobliste).Where(f => f != null))
+                f.Close();
+            _Roboterfenster.Clear();
+            _Jobliste = null;
+            if (!OrdnerGueltig)
+                return;
+            foreach (var r in RoboterLesen())
+            {
+                short.TryParse(r.Typ, out short typ);
+                RoboterStatusForm fenster = new RoboterStatusForm(PTBurnPfad, r.Name, typ.ToString(), r.IniFile, Settings.Default.TimeOut) { MdiParent = this };
+                fenster.RoboterFrmChangedEvent += (s, e) => RoboterLesen();
+                _Roboterfenster.Add(fenster);
+                fenster.Show();
+            }
+            _Jobliste = new JobsFrm(PTBurnPfad, _Roboterliste) { MdiParent = this };
+            _Jobliste.Show();
+        }
+
+        private void Einstellungen()
+        {
+            using KonfigFrm konfig = new KonfigFrm();
+            if (konfig.ShowDialog(this) == DialogResult.OK)
+            {
+                PTBurnPfad = Settings.Default.PTBurnPath.TrimEnd('\\');
+                FensterOeffnen();
+            }
+        }
+    }
+}

@@ -265,12 +265,13 @@ namespace RoboNetBurner
 
         /// <summary>
         /// Parses one job file and hands the result to the UI thread. Only names ending in .jrq,
-        /// .inp, .don or .err are read; any other file is ignored. A file that cannot be read or
+        /// .qrj, .inp, .don or .err are read; any other file is ignored. A file that cannot be read or
         /// parsed is dropped silently, and the next ten-second scan reads it again.
         /// </summary>
         private void AddJobs(string DateiName, string VollerPfad)
         {
             if (DateiName.ToLower().EndsWith(".jrq") ||
+                DateiName.ToLower().EndsWith(".qrj") ||
                 DateiName.ToLower().EndsWith(".inp") ||
                 DateiName.ToLower().EndsWith(".don") ||
                 DateiName.ToLower().EndsWith(".err"))

@@ -38,6 +38,7 @@ namespace RoboNetBurner
          // cannot be constructed.
          this.roboterStatus1.SetRobotType = Convert.ToInt16(_RoboterTyp);
          this.roboterStatus1.RoboterIniFile = _RoboterIniFile;
+         this.roboterStatus1.TimerEnabled = true;
 
          //Ausgelöstes Event von Roboterstatus abfangen...
          this.roboterStatus1.RoboterConfigChangedEvent += new RoboterStatus.RoboterConfigChanged(roboterStatus1_RoboterConfigChangedEvent);

@@ -6,17 +6,9 @@ namespace RoboNetBurner.Properties
     /// Einstellungen von RoboNetBurner (benutzerbezogen, damit KonfigFrm sie speichern kann).
     /// Die Vorgaben liegen in den Bereichen der Zahlenfelder von KonfigFrm.
     /// </summary>
-    internal sealed class Settings : ApplicationSettingsBase
+    internal sealed class Settings : RoboterStatus.EinstellungenBasis
     {
         public static Settings Default { get; } = (Settings)Synchronized(new Settings());
-
-        protected override void OnSettingsSaving(object sender, System.ComponentModel.CancelEventArgs e)
-        {
-            // Mono schreibt nur gelesene (nicht gesetzte) Werte leer in user.config: alle neu setzen.
-            foreach (SettingsPropertyValue wert in PropertyValues)
-                wert.PropertyValue = wert.PropertyValue;
-            base.OnSettingsSaving(sender, e);
-        }
 
         [UserScopedSetting]
         [DefaultSettingValue(@"C:\PTBurnJobs")]

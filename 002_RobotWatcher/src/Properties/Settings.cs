@@ -5,17 +5,9 @@ namespace RobotWatcher.Properties
     /// <summary>
     /// Einstellungen von RobotWatcher (benutzerbezogen, damit KonfigFrm sie speichern kann).
     /// </summary>
-    internal sealed class Settings : ApplicationSettingsBase
+    internal sealed class Settings : RoboterStatus.EinstellungenBasis
     {
         public static Settings Default { get; } = (Settings)Synchronized(new Settings());
-
-        protected override void OnSettingsSaving(object sender, System.ComponentModel.CancelEventArgs e)
-        {
-            // Mono schreibt nur gelesene (nicht gesetzte) Werte leer in user.config: alle neu setzen.
-            foreach (SettingsPropertyValue wert in PropertyValues)
-                wert.PropertyValue = wert.PropertyValue;
-            base.OnSettingsSaving(sender, e);
-        }
 
         [UserScopedSetting]
         [DefaultSettingValue(@"C:\PTBurnJobs")]

@@ -104,7 +104,7 @@ namespace RoboNetBurner.Tests
             System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 50 };
             timer.Tick += (s, e) =>
             {
-                foreach (Form f in Application.OpenForms.Cast<Form>().Where(x => !vorher.Contains(x) && x.Visible).ToList())
+                foreach (Form f in Application.OpenForms.Cast<Form>().Where(x => !vorher.Contains(x) && x.Visible && !x.IsMdiContainer && !x.IsMdiChild).ToList())
                 {
                     vorher.Add(f);
                     gesehen.Add(Meldung(f));
@@ -153,6 +153,15 @@ namespace RoboNetBurner.Tests
             }
             Datei("Status\\SystemStatus.txt".Replace('\\', Path.DirectorySeparatorChar), s);
         }
+
+        /// <summary>Settings\PTSETUP.INI, wie PTBurn sie schreibt (LocalPath mit Backslash am Ende).</summary>
+        public void Ptsetup(string localPath) => Datei("Settings/PTSETUP.INI", "[PTBurn_Settings]\r\nLocalPath=" + localPath + "\\\r\n");
+
+        /// <summary>Status\Name.xml, die Roboterkonfiguration.</summary>
+        public void RoboterXml(string name, string rechts, string links, bool kiosk = true) =>
+            Datei("Status/" + name + ".xml", "<RoboterConfig><KioskModus>" + kiosk + "</KioskModus><cb_binRight>" + rechts + "</cb_binRight><cb_binLeft>" + links
+                + "</cb_binLeft><checkBoxSetPrinterSettings>False</checkBoxSetPrinterSettings><comboBoxQuality>4</comboBoxQuality>"
+                + "<numericUpDownInnerDiam>260</numericUpDownInnerDiam><numericUpDownOuterMargin>15</numericUpDownOuterMargin></RoboterConfig>");
 
         public void Dispose()
         {

@@ -20,6 +20,7 @@ namespace RoboNetBurner
         {
             Text = "RoboNetBurner";
             IsMdiContainer = true;
+            Size = new Size(1560, 900);
             WindowState = FormWindowState.Maximized;
             MenuStrip menu = new MenuStrip();
             ToolStripMenuItem datei = new ToolStripMenuItem("&Datei");

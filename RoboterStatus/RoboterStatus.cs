@@ -39,7 +39,7 @@ namespace RoboterStatus
 
         public RoboterStatus()
         {
-            Size = new Size(420, 560);
+            Size = new Size(420, 600);
             int y = 4;
             Platziere(this, lb_name, 4, ref y, 400);
             lb_name.Font = new Font(Font, FontStyle.Bold);
@@ -66,13 +66,13 @@ namespace RoboterStatus
                 lb_job[i] = new Label();
                 Platziere(this, lb_job[i], 4, ref y, 400);
             }
-            lst_aktionen.SetBounds(4, y, 400, 80);
-            y += 84;
+            lst_aktionen.SetBounds(4, y, 400, 60);
+            y += 64;
             tb_info.Multiline = true;
             tb_info.ReadOnly = true;
             tb_info.ScrollBars = ScrollBars.Vertical;
-            tb_info.SetBounds(4, y, 400, 60);
-            y += 64;
+            tb_info.SetBounds(4, y, 400, 44);
+            y += 48;
             Controls.AddRange(new Control[] { lst_aktionen, tb_info });
 
             grp_konfig.Text = "Konfiguration";

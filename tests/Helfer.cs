@@ -85,6 +85,13 @@ namespace RoboNetBurner.Tests
                 System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(fehler).Throw();
         }
 
+        /// <summary>Waehlt im Dateidialog (Mono: FileDialogForm) die Datei und drueckt Open.</summary>
+        public static void DateiWaehlen(Form dialog, string datei)
+        {
+            Alle<ComboBox>(dialog).Single(c => c.GetType() == typeof(ComboBox) && !c.Text.Contains("(*.")).Text = datei;
+            Alle<Button>(dialog).Single(b => b.Text == "Open").PerformClick();
+        }
+
         /// <summary>Text eines Meldungsfensters (Mono: MessageBoxForm) oder eines Formulars.</summary>
         public static string Meldung(Form f)
         {
@@ -166,6 +173,32 @@ namespace RoboNetBurner.Tests
         public void Dispose()
         {
             try { Directory.Delete(Pfad, true); } catch (IOException) { }
+        }
+    }
+
+    /// <summary>
+    /// Das Programm liest seine Vorlagen aus Application.StartupPath\Resources; im Test ist das
+    /// der Ordner des Testhosts: dorthin die Vorlagen legen, die neben RoboNetBurner.exe liegen.
+    /// </summary>
+    public class ProgrammVorlagen : IDisposable
+    {
+        private readonly string _Ordner = Path.Combine(Application.StartupPath, "Resources");
+        private readonly bool _Angelegt;
+
+        public ProgrammVorlagen()
+        {
+            if (Directory.Exists(_Ordner))
+                return;
+            _Angelegt = true;
+            Directory.CreateDirectory(_Ordner);
+            foreach (string datei in Directory.GetFiles(Path.Combine(AppContext.BaseDirectory, "Resources")))
+                File.Copy(datei, Path.Combine(_Ordner, Path.GetFileName(datei)));
+        }
+
+        public void Dispose()
+        {
+            if (_Angelegt)
+                Directory.Delete(_Ordner, true);
         }
     }
 }

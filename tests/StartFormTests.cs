@@ -8,22 +8,10 @@ namespace RoboNetBurner.Tests
     {
         private readonly JobOrdner _Ordner = new JobOrdner();
 
-        /// <summary>
-        /// Das Programm liest seine Vorlagen aus Application.StartupPath\\Resources; im Test ist das
-        /// der Ordner des Testhosts: dorthin die Vorlagen legen, die neben RoboNetBurner.exe liegen.
-        /// </summary>
-        private readonly string _Vorlagen = Path.Combine(Application.StartupPath, "Resources");
-        private readonly bool _VorlagenAngelegt;
+        private readonly ProgrammVorlagen _Vorlagen = new ProgrammVorlagen();
 
         public StartFormTests()
         {
-            if (!Directory.Exists(_Vorlagen))
-            {
-                _VorlagenAngelegt = true;
-                Directory.CreateDirectory(_Vorlagen);
-                foreach (string datei in Directory.GetFiles(Path.Combine(AppContext.BaseDirectory, "Resources")))
-                    File.Copy(datei, Path.Combine(_Vorlagen, Path.GetFileName(datei)));
-            }
             Settings.Default.PTBurnPath = _Ordner.Pfad;
             Settings.Default.TimeOut = 2000;
             _Ordner.Ptsetup("D:\\PTBurnJobs");
@@ -34,8 +22,7 @@ namespace RoboNetBurner.Tests
         public void Dispose()
         {
             _Ordner.Dispose();
-            if (_VorlagenAngelegt)
-                Directory.Delete(_Vorlagen, true);
+            _Vorlagen.Dispose();
         }
 
         private static ToolStripItem Menue(StartForm form, string text) =>

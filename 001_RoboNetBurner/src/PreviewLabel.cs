@@ -24,7 +24,7 @@ public partial class PreviewLabel : IxnotorForm
         else
         {
             // The placeholder comes from the Resources folder beside the executable.
-            pictureBox1.Image = Image.FromFile(Path.GetDirectoryName(Application.ExecutablePath) + @"\Resources\NoneFound.png");
+            pictureBox1.Image = Image.FromFile(Path.Combine(Path.GetDirectoryName(Application.ExecutablePath), "Resources", "NoneFound.png"));
             timer1.Enabled = true;
         }
     }

@@ -103,10 +103,13 @@ namespace RoboNetBurner
                 short.TryParse(r.Typ, out short typ);
                 RoboterStatusForm fenster = new RoboterStatusForm(PTBurnPfad, r.Name, typ.ToString(), r.IniFile, Settings.Default.TimeOut) { MdiParent = this };
                 fenster.RoboterFrmChangedEvent += (s, e) => RoboterLesen();
+                fenster.StartPosition = FormStartPosition.Manual;
+                fenster.Location = new Point(fenster.Width * _Roboterfenster.Count, 0);
                 _Roboterfenster.Add(fenster);
                 fenster.Show();
             }
-            _Jobliste = new JobsFrm(PTBurnPfad, _Roboterliste) { MdiParent = this };
+            _Jobliste = new JobsFrm(PTBurnPfad, _Roboterliste) { MdiParent = this, StartPosition = FormStartPosition.Manual };
+            _Jobliste.Location = new Point(_Roboterfenster.Sum(f => f.Width), 0);
             _Jobliste.Show();
         }
 

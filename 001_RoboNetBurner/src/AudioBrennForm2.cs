@@ -787,7 +787,7 @@ namespace RoboNetBurner
 								text = fileInfo.Extension;
 								// The label is copied beside the job folder as ZeitDatei plus its
 								// extension and referenced through the server path.
-								File.Copy(tb_Druckdatei.Text, _PTBurnPfad + "\\" + ZeitDatei + text);
+								File.Copy(tb_Druckdatei.Text, _PTBurnPfad + "\\" + ZeitDatei + text, true);
 								jrqDatei.WriteLine("PrintLabel = " + RoboNetBurner.Properties.Settings.Default.ServerPTBurn + "\\" + ZeitDatei + text);
 								if (RoboNetBurner.Properties.Settings.Default.usePrinterSettings)
 								{

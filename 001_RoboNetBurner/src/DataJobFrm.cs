@@ -873,7 +873,7 @@ public class DataJobFrm : IxnotorForm
 				{
 					FileInfo fileInfo = new FileInfo(tb_Druckdatei.Text);
 					relpath = fileInfo.Extension;
-					File.Copy(tb_Druckdatei.Text, _PTBurnPfad + "\\" + ZeitDatei + relpath);
+					File.Copy(tb_Druckdatei.Text, _PTBurnPfad + "\\" + ZeitDatei + relpath, true);
 					result.WriteLine("PrintLabel = " + Settings.Default.ServerPTBurn + "\\" + ZeitDatei + relpath);
 					if (Settings.Default.usePrinterSettings)
 					{

@@ -875,14 +875,13 @@ namespace RoboNetBurner
 		}
 
 		/// <summary>
-		/// Runs after either branch of DoWork; it hides the busy indicators and sets the start
-		/// button enabled.
+		/// Runs after either branch of DoWork; it hides the busy indicators. The start button
+		/// keeps the state DoWork gave it.
 		/// </summary>
 		private void backgroundWorkerDirSize_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
 		{
 			pg_datasizeWork.Visible = false;
 			lb_DataSizeWork.Visible = false;
-			btn_start.Enabled = true;
 		}
 
 		/// <summary>

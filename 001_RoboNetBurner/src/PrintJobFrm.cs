@@ -611,7 +611,7 @@ namespace RoboNetBurner
                                 // The file is copied through the local path _PTBurnPfad, but the
                                 // job references it through the server-side ServerPTBurn path with
                                 // the same name.
-                                File.Copy(tb_Druckdatei.Text, _PTBurnPfad + "\\" + ZeitDatei + PrintFile);
+                                File.Copy(tb_Druckdatei.Text, _PTBurnPfad + "\\" + ZeitDatei + PrintFile, true);
                                 writer.WriteLine("PrintLabel = " + Settings.Default.ServerPTBurn + "\\" + ZeitDatei + PrintFile);
 
                               

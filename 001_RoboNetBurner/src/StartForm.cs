@@ -29,6 +29,20 @@ namespace RoboNetBurner
             datei.DropDownItems.Add(new ToolStripSeparator());
             datei.DropDownItems.Add("&Beenden", null, (s, e) => Close());
             menu.Items.Add(datei);
+            ToolStripMenuItem jobs = new ToolStripMenuItem("&Jobs");
+            jobs.DropDownItems.Add("&Datenjob", null, (s, e) => JobFormOeffnen(new DataJobFrm(_Roboterliste)));
+            jobs.DropDownItems.Add("&ALSAVO-Job", null, (s, e) => JobFormOeffnen(new DataJobFrmALSAVO(_Roboterliste)));
+            // Das schnelle ALSAVO-Formular brennt auf dem ersten Roboter der Liste
+            jobs.DropDownItems.Add("ALSAVO &schnell", null, (s, e) =>
+            {
+                if (_Roboterliste.Count == 0)
+                    IxnotorDialog.Show(sprache.JobFrm_NoRobotAvailable, sprache.MsgBox_Warnung, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                else
+                    JobFormOeffnen(new DataJobFrmAlsavoFast(_Roboterliste));
+            });
+            jobs.DropDownItems.Add("A&udio-CD", null, (s, e) => JobFormOeffnen(new AudioBrennForm2(_Roboterliste)));
+            jobs.DropDownItems.Add("Dr&uckjob", null, (s, e) => JobFormOeffnen(new PrintJobFrm(_Roboterliste)));
+            menu.Items.Add(jobs);
             MainMenuStrip = menu;
             Controls.Add(menu);
             Load += (s, e) =>
@@ -111,6 +125,16 @@ namespace RoboNetBurner
             _Jobliste = new JobsFrm(PTBurnPfad, _Roboterliste) { MdiParent = this, StartPosition = FormStartPosition.Manual };
             _Jobliste.Location = new Point(_Roboterfenster.Sum(f => f.Width), 0);
             _Jobliste.Show();
+        }
+
+        /// <summary>
+        /// Zeigt ein Jobformular mit der aktuellen Roboterliste; eines, das sich schon im
+        /// Konstruktor geschlossen hat (z. B. Ordner nicht anlegbar), wird nicht gezeigt.
+        /// </summary>
+        private void JobFormOeffnen(Form jobform)
+        {
+            if (!jobform.IsDisposed)
+                jobform.Show(this);
         }
 
         private void Einstellungen()

@@ -142,5 +142,40 @@ namespace RoboNetBurner.Tests
                 job.Close();
             });
         }
+
+        [Fact]
+        public void Vorlagenvorschau_schreibt_PTM_und_CSV_und_zeigt_das_Bild()
+        {
+            Helfer.ImThread(() =>
+            {
+                using StartForm form = new StartForm();
+                form.Show();
+                DataJobFrm job = Oeffnen(form);
+                Helfer.Feld<RadioButton>(job, "rb_print_form").Checked = true;
+                Helfer.Feld<ComboBox>(job, "cb_printfile").SelectedItem = "Hochzeit";
+                Helfer.Feld<TextBox>(job, "tb_z1").Text = "Anna Maier";
+                Helfer.Feld<TextBox>(job, "tb_z2").Text = "1. Mai";
+                Helfer.Rufe(job, "tb_z1_Leave", null, EventArgs.Empty);
+
+                // PTBurn (hier der Test) beantwortet die Anfrage mit dem Bild
+                string ptm = Path.Combine(_Ordner.Pfad, "Hochzeit.PTM");
+                Warte(() => File.Exists(ptm));
+                Assert.Equal(new[]
+                {
+                    "Message = GENERATE_PREVIEW",
+                    "PathFrom = " + _Ordner.Pfad + "\\Labels\\Hochzeit.STD",
+                    "PathTo = " + _Ordner.Pfad + "\\Labels\\TmpHochzeit.JPG",
+                    "DPI = 200"
+                }, File.ReadAllLines(ptm));
+                Assert.Equal("Anna Maier;1. Mai;;;;", File.ReadAllText(Path.Combine(_Ordner.Pfad, "Labels", "Hochzeit.CSV")).TrimEnd());
+                string bild = Path.Combine(_Ordner.Pfad, "Labels", "TmpHochzeit.jpg");
+                using (Bitmap jpg = new Bitmap(90, 60))
+                    jpg.Save(bild, System.Drawing.Imaging.ImageFormat.Jpeg);
+                PictureBox vorschau = Helfer.Feld<PictureBox>(job, "pictureBox1");
+                Warte(() => vorschau.ImageLocation != null && vorschau.Image?.Size == new Size(90, 60));
+                Assert.True(vorschau.Visible);
+                job.Close();
+            });
+        }
     }
 }

@@ -29,19 +29,6 @@ namespace RoboNetBurner.Tests
 
         public void Dispose() => _Ordner.Dispose();
 
-        private static void Warte(Func<bool> bis)
-        {
-            DateTime ende = DateTime.Now.AddSeconds(25);
-            while (!bis() && DateTime.Now < ende)
-            {
-                Application.DoEvents();
-                Thread.Sleep(50);
-            }
-            Assert.True(bis());
-        }
-
-        private static void Menue(StartForm form, string text) =>
-            ((ToolStripMenuItem)form.MainMenuStrip.Items[1]).DropDownItems.Cast<ToolStripItem>().Single(i => i.Text == text).PerformClick();
 
         private string[] Jobdateien() => Directory.GetFiles(_Ordner.Pfad, "*.jrq").OrderBy(d => d).ToArray();
 
@@ -53,15 +40,15 @@ namespace RoboNetBurner.Tests
             {
                 using StartForm form = new StartForm();
                 form.Show();
-                Menue(form, "&ALSAVO-Job");
+                Helfer.Menue(form, "&ALSAVO-Job");
                 DataJobFrmALSAVO job = Application.OpenForms.OfType<DataJobFrmALSAVO>().Single();
                 Helfer.Bediene(d => { Helfer.Alle<Button>(d).Single(b => b.Text == "OK").PerformClick(); return false; });
                 Helfer.Feld<Button>(job, "btn_selectFiles").PerformClick();
                 Assert.Equal("4711", Helfer.Feld<TextBox>(job, "tb_z1").Text);
-                Warte(() => Helfer.Feld<Button>(job, "btn_start").Enabled);
+                Helfer.Warte(() => Helfer.Feld<Button>(job, "btn_start").Enabled);
                 string zeit = Helfer.Feld<string>(job, "ZeitDatei");
                 Helfer.Feld<Button>(job, "btn_start").PerformClick();
-                Warte(() => job.IsDisposed);
+                Helfer.Warte(() => job.IsDisposed);
 
                 string[] zeilen = File.ReadAllLines(Jobdateien().Single(), RoboterStatus.PtburnText.Ansi);
                 Assert.Equal(new[] { "JobID = " + zeit + "_0", "Copies = 1", "Deletefiles = YES", "RobotName = Robo1", "Data = D:\\PTBurnJobs\\" + zeit }, zeilen.Take(5));
@@ -83,14 +70,14 @@ namespace RoboNetBurner.Tests
             {
                 using StartForm form = new StartForm();
                 form.Show();
-                Menue(form, "ALSAVO &schnell");
+                Helfer.Menue(form, "ALSAVO &schnell");
                 DataJobFrmAlsavoFast job = Application.OpenForms.OfType<DataJobFrmAlsavoFast>().Single();
                 TreeView baum = Helfer.Feld<TreeView>(job, "treeView1");
                 Assert.Equal(new[] { "Auftrag 4711", "Auftrag 4712" }, baum.Nodes.Cast<TreeNode>().Select(n => n.Text).OrderBy(t => t));
                 foreach (TreeNode ordner in baum.Nodes)
                     ordner.Checked = true;
                 Helfer.Feld<Button>(job, "BtnStart").PerformClick();
-                Warte(() => job.IsDisposed);
+                Helfer.Warte(() => job.IsDisposed);
 
                 string[] jobs = Jobdateien();
                 Assert.Equal(2, jobs.Length);

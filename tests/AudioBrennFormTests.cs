@@ -43,7 +43,7 @@ namespace RoboNetBurner.Tests
             {
                 using StartForm form = new StartForm();
                 form.Show();
-                ((ToolStripMenuItem)form.MainMenuStrip.Items[1]).DropDownItems.Cast<ToolStripItem>().Single(i => i.Text == "A&udio-CD").PerformClick();
+                Helfer.Menue(form, "A&udio-CD");
                 AudioBrennForm2 job = Application.OpenForms.OfType<AudioBrennForm2>().Single();
                 List<string> meldung = Helfer.Bediene();
                 var daten = new DataObject(DataFormats.FileDrop, new[] { a, kaputt, b });
@@ -54,13 +54,7 @@ namespace RoboNetBurner.Tests
                 titel.Rows[1].Cells[2].Value = "2";
                 string zeit = Helfer.Feld<string>(job, "ZeitDatei");
                 Helfer.Feld<Button>(job, "btn_start").PerformClick();
-                DateTime ende = DateTime.Now.AddSeconds(25);
-                while (!job.IsDisposed && DateTime.Now < ende)
-                {
-                    Application.DoEvents();
-                    Thread.Sleep(50);
-                }
-                Assert.True(job.IsDisposed);
+                Helfer.Warte(() => job.IsDisposed);
 
                 string[] zeilen = File.ReadAllLines(Path.Combine(_Ordner.Pfad, zeit + "_0.jrq"), RoboterStatus.PtburnText.Ansi);
                 Assert.Contains("AudioFile = D:\\PTBurnJobs\\" + zeit + "\\a.wav,Pregap75", zeilen);

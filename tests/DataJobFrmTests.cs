@@ -33,21 +33,11 @@ namespace RoboNetBurner.Tests
 
         public void Dispose() => _Ordner.Dispose();
 
-        private static void Warte(Func<bool> bis)
-        {
-            DateTime ende = DateTime.Now.AddSeconds(25);
-            while (!bis() && DateTime.Now < ende)
-            {
-                Application.DoEvents();
-                Thread.Sleep(50);
-            }
-            Assert.True(bis());
-        }
 
         /// <summary>Öffnet den Datenjob über das Menü von StartForm.</summary>
         private static DataJobFrm Oeffnen(StartForm form)
         {
-            ((ToolStripMenuItem)form.MainMenuStrip.Items[1]).DropDownItems.Cast<ToolStripItem>().Single(i => i.Text == "&Datenjob").PerformClick();
+            Helfer.Menue(form, "&Datenjob");
             return Application.OpenForms.OfType<DataJobFrm>().Single();
         }
 
@@ -68,7 +58,7 @@ namespace RoboNetBurner.Tests
                 form.Show();
                 DataJobFrm job = Oeffnen(form);
                 Ziehen(job, Path.Combine(_Quelle, "a.txt"), Path.Combine(_Quelle, "Unterordner"));
-                Warte(() => Helfer.Feld<Button>(job, "btn_start").Enabled);
+                Helfer.Warte(() => Helfer.Feld<Button>(job, "btn_start").Enabled);
                 Helfer.Feld<RadioButton>(job, "rb_print_form").Checked = true;
                 Helfer.Feld<ComboBox>(job, "cb_printfile").SelectedItem = "Hochzeit";
                 Assert.True(Helfer.Feld<TextBox>(job, "tb_z2").Enabled);
@@ -78,7 +68,7 @@ namespace RoboNetBurner.Tests
                 Helfer.Feld<NumericUpDown>(job, "num_copies").Value = 2;
                 string zeit = Helfer.Feld<string>(job, "ZeitDatei");
                 Helfer.Feld<Button>(job, "btn_start").PerformClick();
-                Warte(() => job.IsDisposed);
+                Helfer.Warte(() => job.IsDisposed);
 
                 Assert.Equal(new[] { Path.Combine(_Ordner.Pfad, zeit + "_0.jrq") }, Jobdateien());
                 Assert.Equal(new[]
@@ -103,14 +93,14 @@ namespace RoboNetBurner.Tests
                 form.Show();
                 DataJobFrm job = Oeffnen(form);
                 Ziehen(job, Path.Combine(_Quelle, "a.txt"), Path.Combine(_Quelle, "Unterordner"));
-                Warte(() => Helfer.Feld<Button>(job, "btn_start").Enabled);
+                Helfer.Warte(() => Helfer.Feld<Button>(job, "btn_start").Enabled);
                 Assert.True(Helfer.Feld<RadioButton>(job, "radio_LoadBalancing").Checked);
                 Helfer.Feld<RadioButton>(job, "rb_print_self").Checked = true;
                 Helfer.Feld<TextBox>(job, "tb_Druckdatei").Text = etikett;
                 Helfer.Feld<NumericUpDown>(job, "num_copies").Value = 3;
                 string zeit = Helfer.Feld<string>(job, "ZeitDatei");
                 Helfer.Feld<Button>(job, "btn_start").PerformClick();
-                Warte(() => job.IsDisposed);
+                Helfer.Warte(() => job.IsDisposed);
 
                 string[] jobs = Jobdateien();
                 Assert.Equal(2, jobs.Length);
@@ -135,7 +125,7 @@ namespace RoboNetBurner.Tests
                     gross.SetLength(760L * 1024 * 1024);
                 List<string> meldung = Helfer.Bediene();
                 Ziehen(job, Path.Combine(_Quelle, "a.txt"));
-                Warte(() => Helfer.Feld<Label>(job, "lb_tooMuch").Text.Length > 0);
+                Helfer.Warte(() => Helfer.Feld<Label>(job, "lb_tooMuch").Text.Length > 0);
                 Assert.Equal(new[] { sprache.Data_TooBig }, meldung);
                 Assert.False(Helfer.Feld<Button>(job, "btn_start").Enabled);
                 Assert.Equal("70MB" + sprache.JobFrmTooMuch, Helfer.Feld<Label>(job, "lb_tooMuch").Text);
@@ -159,7 +149,7 @@ namespace RoboNetBurner.Tests
 
                 // PTBurn (hier der Test) beantwortet die Anfrage mit dem Bild
                 string ptm = Path.Combine(_Ordner.Pfad, "Hochzeit.PTM");
-                Warte(() => File.Exists(ptm));
+                Helfer.Warte(() => File.Exists(ptm));
                 Assert.Equal(new[]
                 {
                     "Message = GENERATE_PREVIEW",
@@ -172,7 +162,7 @@ namespace RoboNetBurner.Tests
                 using (Bitmap jpg = new Bitmap(90, 60))
                     jpg.Save(bild, System.Drawing.Imaging.ImageFormat.Jpeg);
                 PictureBox vorschau = Helfer.Feld<PictureBox>(job, "pictureBox1");
-                Warte(() => vorschau.ImageLocation != null && vorschau.Image?.Size == new Size(90, 60));
+                Helfer.Warte(() => vorschau.ImageLocation != null && vorschau.Image?.Size == new Size(90, 60));
                 Assert.True(vorschau.Visible);
                 job.Close();
             });

@@ -43,7 +43,7 @@ namespace RoboNetBurner.Tests
                     Helfer.Feld<Button>(f, "btn_safe").PerformClick();
                     return false;
                 });
-                ((ToolStripMenuItem)form.MainMenuStrip.Items[0]).DropDownItems.Cast<ToolStripItem>().Single(i => i.Text == "E&tikettenvorlagen").PerformClick();
+                Helfer.Menue(form, "E&tikettenvorlagen");
 
                 Assert.True(File.Exists(Path.Combine(_Ordner.Pfad, "Labels", "Hochzeit.std")));
                 string xml = File.ReadAllText(Path.Combine(_Ordner.Pfad, "Labels", "Labels.xml"));

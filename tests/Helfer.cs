@@ -85,6 +85,23 @@ namespace RoboNetBurner.Tests
                 System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(fehler).Throw();
         }
 
+        /// <summary>Laesst die Nachrichten laufen, bis die Bedingung gilt (hoechstens 25 s).</summary>
+        public static void Warte(Func<bool> bis)
+        {
+            DateTime ende = DateTime.Now.AddSeconds(25);
+            while (!bis() && DateTime.Now < ende)
+            {
+                Application.DoEvents();
+                Thread.Sleep(50);
+            }
+            Assert.True(bis());
+        }
+
+        /// <summary>Klickt den Menuepunkt mit diesem Text in einem der Menues des Fensters.</summary>
+        public static void Menue(Form form, string text) =>
+            form.MainMenuStrip.Items.Cast<ToolStripMenuItem>().SelectMany(m => m.DropDownItems.Cast<ToolStripItem>())
+                .Single(i => i.Text == text).PerformClick();
+
         /// <summary>Waehlt im Dateidialog (Mono: FileDialogForm) die Datei und drueckt Open.</summary>
         public static void DateiWaehlen(Form dialog, string datei)
         {

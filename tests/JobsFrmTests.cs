@@ -18,16 +18,6 @@ namespace RoboNetBurner.Tests
 
         public void Dispose() => _Ordner.Dispose();
 
-        private static void Warte(Func<bool> bis)
-        {
-            DateTime ende = DateTime.Now.AddSeconds(25);
-            while (!bis() && DateTime.Now < ende)
-            {
-                Application.DoEvents();
-                Thread.Sleep(50);
-            }
-            Assert.True(bis());
-        }
 
         private static DataGridViewRow Zeile(JobsFrm jobs, string id) =>
             Helfer.Feld<DataGridView>(jobs, "dataGridView1").Rows.Cast<DataGridViewRow>()
@@ -49,13 +39,13 @@ namespace RoboNetBurner.Tests
                 form.Show();
                 JobsFrm jobs = form.MdiChildren.OfType<JobsFrm>().Single();
                 _Ordner.Datei("20260101_0.jrq", "JobID = 20260101_0\r\nCopies = 2\r\nRobotName = Robo1\r\nClientID = PC1\r\nData = x\r\n");
-                Warte(() => Status(jobs, "20260101_0") == sprache.Jobs_jrq);
+                Helfer.Warte(() => Status(jobs, "20260101_0") == sprache.Jobs_jrq);
                 File.Move(Job("20260101_0.jrq"), Job("20260101_0.qrj"));
-                Warte(() => Status(jobs, "20260101_0") == sprache.Jobs_qrj);
+                Helfer.Warte(() => Status(jobs, "20260101_0") == sprache.Jobs_qrj);
                 File.Move(Job("20260101_0.qrj"), Job("20260101_0.inp"));
-                Warte(() => Status(jobs, "20260101_0") == sprache.Jobs_inp);
+                Helfer.Warte(() => Status(jobs, "20260101_0") == sprache.Jobs_inp);
                 File.Move(Job("20260101_0.inp"), Job("20260101_0.don"));
-                Warte(() => Status(jobs, "20260101_0") == sprache.Jobs_don);
+                Helfer.Warte(() => Status(jobs, "20260101_0") == sprache.Jobs_don);
                 Assert.Equal("robo1", Convert.ToString(Zeile(jobs, "20260101_0").Cells[2].Value));
 
                 _Ordner.Datei("Status/Robo1.txt", "[20260101_0]\r\nCurrentStatus=Job completed\r\nJobState=2\r\nTimeStarted=12/18/2026 10:00:00\r\nTimeCompleted=12/18/2026 10:01:00\r\nGoodDiscs=2\r\n");
@@ -63,7 +53,7 @@ namespace RoboNetBurner.Tests
                 string liste = null, log = null;
                 Helfer.Bediene(f =>
                 {
-                    Warte(() => Helfer.Feld<TextBox>(f, "tb_ptBox").Text.Length > 0);
+                    Helfer.Warte(() => Helfer.Feld<TextBox>(f, "tb_ptBox").Text.Length > 0);
                     liste = Helfer.Feld<TextBox>(f, "tb_errorListe").Text;
                     log = Helfer.Feld<TextBox>(f, "tb_ptBox").Text;
                     return false;
@@ -94,7 +84,7 @@ namespace RoboNetBurner.Tests
                 using StartForm form = new StartForm();
                 form.Show();
                 JobsFrm jobs = form.MdiChildren.OfType<JobsFrm>().Single();
-                Warte(() => Zeile(jobs, "20260101_1") != null && Zeile(jobs, "20260102_0") != null);
+                Helfer.Warte(() => Zeile(jobs, "20260101_1") != null && Zeile(jobs, "20260102_0") != null);
 
                 foreach (string id in new[] { "20260101_1", "20260102_0" })
                 {

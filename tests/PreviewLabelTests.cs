@@ -19,13 +19,7 @@ namespace RoboNetBurner.Tests
 
                 using (Bitmap jpg = new Bitmap(120, 80))
                     jpg.Save(Path.Combine(ordner.Pfad, "Labels", "Hochzeit.JPG"), System.Drawing.Imaging.ImageFormat.Jpeg);
-                DateTime ende = DateTime.Now.AddSeconds(10);
-                while (bild.Image.Size != new Size(120, 80) && DateTime.Now < ende)
-                {
-                    Application.DoEvents();
-                    Thread.Sleep(50);
-                }
-                Assert.Equal(new Size(120, 80), bild.Image.Size);
+                Helfer.Warte(() => bild.Image.Size == new Size(120, 80));
             });
         }
     }

@@ -32,7 +32,7 @@ namespace RoboNetBurner.Tests
             {
                 using StartForm form = new StartForm();
                 form.Show();
-                ((ToolStripMenuItem)form.MainMenuStrip.Items[1]).DropDownItems.Cast<ToolStripItem>().Single(i => i.Text == "Dr&uckjob").PerformClick();
+                Helfer.Menue(form, "Dr&uckjob");
                 PrintJobFrm job = Application.OpenForms.OfType<PrintJobFrm>().Single();
                 ComboBox medien = Helfer.Feld<ComboBox>(job, "cb_medientypen");
                 Assert.Equal(new[] { "CD", "DVD" }, medien.Items.Cast<string>());

@@ -33,15 +33,6 @@ namespace RoboNetBurner.Tests
             Directory.Delete(_Temp, true);
         }
 
-        private static void Warte(Func<bool> bis)
-        {
-            DateTime ende = DateTime.Now.AddSeconds(20);
-            while (!bis() && DateTime.Now < ende)
-            {
-                Application.DoEvents();
-                Thread.Sleep(20);
-            }
-        }
 
         [Fact]
         public void Assistent_installiert_von_Lizenz_bis_Abschluss()
@@ -64,7 +55,7 @@ namespace RoboNetBurner.Tests
                 Helfer.Feld<CheckBox>(optionen, "_cbCalibrate").Checked = true;
                 Helfer.Feld<CheckBox>(optionen, "_cbDesktop").Checked = true;
                 weiter.PerformClick();
-                Warte(() => Helfer.Feld<int>(form, "_currentPageIndex") == 3);
+                Helfer.Warte(() => Helfer.Feld<int>(form, "_currentPageIndex") == 3);
 
                 object abschluss = Helfer.Feld<object>(form, "_finishPage");
                 Assert.StartsWith("RoboNetBurner wurde installiert.", Helfer.Feld<Label>(abschluss, "_lblMessage").Text);

@@ -25,9 +25,6 @@ namespace RoboNetBurner.Tests
             _Vorlagen.Dispose();
         }
 
-        private static ToolStripItem Menue(StartForm form, string text) =>
-            ((ToolStripMenuItem)form.MainMenuStrip.Items[0]).DropDownItems.Cast<ToolStripItem>().Single(i => i.Text == text);
-
         [Fact]
         public void Start_oeffnet_Roboterfenster_und_Jobliste_die_Liste_hat_nur_Roboter_mit_XML()
         {
@@ -92,7 +89,7 @@ namespace RoboNetBurner.Tests
                     Helfer.Feld<Button>(f, "btn_safe").PerformClick();
                     return false;
                 });
-                Menue(form, "&Einstellungen").PerformClick();
+                Helfer.Menue(form, "&Einstellungen");
                 Assert.Equal(new[] { sprache.Konfig_DirError }, meldungen);
                 Assert.Equal(Path.Combine(_Ordner.Pfad, "fehlt"), Settings.Default.PTBurnPath);
 
@@ -103,7 +100,7 @@ namespace RoboNetBurner.Tests
                     Helfer.Feld<Button>(f, "btn_safe").PerformClick();
                     return false;
                 });
-                Menue(form, "&Einstellungen").PerformClick();
+                Helfer.Menue(form, "&Einstellungen");
                 Settings.Default.Reload();
                 Assert.Equal(_Ordner.Pfad, Settings.Default.PTBurnPath);
                 Assert.Equal("D:\\PTBurnJobs", Settings.Default.ServerPTBurn);
@@ -128,7 +125,7 @@ namespace RoboNetBurner.Tests
                     Helfer.Feld<Button>(f, "btn_ptbunIni").PerformClick();
                     return false;
                 });
-                Menue(form, "&Einstellungen").PerformClick();
+                Helfer.Menue(form, "&Einstellungen");
                 Assert.Equal("Ini: PT Setup.INI - SHOW ONLY|[PTBurn_Settings]\r\nLocalPath=D:\\PTBurnJobs\\\r\n", ini);
             });
         }

@@ -5,7 +5,7 @@ namespace RoboNetBurner
 {
     /// <summary>
     /// Hauptfenster (MDI): öffnet die Jobliste und je Roboter ein RoboterStatusForm, dazu das Menü
-    /// für Einstellungen, Etikettenvorlagen und Beenden.
+    /// für Einstellungen, Etikettenvorlagen, Beenden und die Jobformulare.
     /// </summary>
     public class StartForm : IxnotorForm
     {
@@ -77,13 +77,13 @@ namespace RoboNetBurner
         public static void checkPTBurnPath()
         {
             PTBurnPfad = Settings.Default.PTBurnPath.TrimEnd('\\');
-            if (!Directory.Exists(PTBurnPfad) || !File.Exists(PTBurnPfad + "\\Settings\\PTSETUP.INI"))
+            if (!OrdnerGueltig)
             {
                 IxnotorDialog.Show(sprache.Konfig_DirError, sprache.MsgBox_Warnung, MessageBoxButtons.OK, MessageBoxIcon.Warning);
             }
         }
 
-        private bool OrdnerGueltig => Directory.Exists(PTBurnPfad) && File.Exists(PTBurnPfad + "\\Settings\\PTSETUP.INI");
+        private static bool OrdnerGueltig => Directory.Exists(PTBurnPfad) && File.Exists(PTBurnPfad + "\\Settings\\PTSETUP.INI");
 
         /// <summary>
         /// Die Roboter aus [RobotList] von Status\SystemStatus.txt; in der Liste stehen nur die

@@ -14,6 +14,7 @@ namespace RoboNetBurner.Tests
             Settings.Default.LoadBalancing = false;
             Settings.Default.TestBurn = false;
             Settings.Default.SPEED_AUDIO = 16;
+            Settings.Default.PreGrap = 3;
             _Ordner.Ptsetup(_Ordner.Pfad);
             _Ordner.System("", "Robo1:4");
             _Ordner.RoboterXml("Robo1", "CD", "CD", kiosk: false);
@@ -57,7 +58,7 @@ namespace RoboNetBurner.Tests
                 Helfer.Warte(() => job.IsDisposed);
 
                 string[] zeilen = File.ReadAllLines(Path.Combine(_Ordner.Pfad, zeit + "_0.jrq"), RoboterStatus.PtburnText.Ansi);
-                Assert.Contains("AudioFile = D:\\PTBurnJobs\\" + zeit + "\\a.wav,Pregap75", zeilen);
+                Assert.Contains("AudioFile = D:\\PTBurnJobs\\" + zeit + "\\a.wav,Pregap225", zeilen);
                 Assert.Contains("AudioFile = D:\\PTBurnJobs\\" + zeit + "\\b.wav", zeilen);
                 Assert.Contains("BurnSpeed = 16", zeilen);
                 Assert.True(File.Exists(Path.Combine(_Ordner.Pfad, zeit, "a.wav")));

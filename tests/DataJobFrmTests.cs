@@ -154,11 +154,12 @@ namespace RoboNetBurner.Tests
                 {
                     "Message = GENERATE_PREVIEW",
                     "PathFrom = " + _Ordner.Pfad + "\\Labels\\Hochzeit.STD",
-                    "PathTo = " + _Ordner.Pfad + "\\Labels\\TmpHochzeit.JPG",
+                    "PathTo = " + _Ordner.Pfad + "\\Labels\\TmpHochzeit.jpg",
                     "DPI = 200"
                 }, File.ReadAllLines(ptm));
                 Assert.Equal("Anna Maier;1. Mai;;;;", File.ReadAllText(Path.Combine(_Ordner.Pfad, "Labels", "Hochzeit.CSV")).TrimEnd());
-                string bild = Path.Combine(_Ordner.Pfad, "Labels", "TmpHochzeit.jpg");
+                // das Bild entsteht unter dem Namen, den PathTo nennt
+                string bild = File.ReadAllLines(ptm)[2].Substring("PathTo = ".Length).Replace('\\', '/');
                 using (Bitmap jpg = new Bitmap(90, 60))
                     jpg.Save(bild, System.Drawing.Imaging.ImageFormat.Jpeg);
                 PictureBox vorschau = Helfer.Feld<PictureBox>(job, "pictureBox1");

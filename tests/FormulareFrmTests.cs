@@ -56,7 +56,7 @@ namespace RoboNetBurner.Tests
                 {
                     "Message = GENERATE_PREVIEW",
                     "PathFrom = " + _Ordner.Pfad + "\\Labels\\Hochzeit.STD",
-                    "PathTo = " + _Ordner.Pfad + "\\Labels\\Hochzeit.JPG",
+                    "PathTo = " + _Ordner.Pfad + "\\Labels\\Hochzeit.jpg",
                     "DPI = 200"
                 }, File.ReadAllLines(Path.Combine(_Ordner.Pfad, "Hochzeit.PTM")));
             });

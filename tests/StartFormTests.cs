@@ -64,6 +64,7 @@ namespace RoboNetBurner.Tests
                 Assert.Equal("BD", robo2Konfig.Bin0Media);
                 Assert.Equal("DVD-DL", robo2Konfig.Bin1Media);
                 Assert.Equal(260m, robo2Konfig.InnerDiam);
+                Assert.Contains(robo2Konfig, Helfer.Feld<List<RoboterConFigClass>>(form.MdiChildren.OfType<JobsFrm>().Single(), "_Roboterliste"));
             });
         }
 
@@ -74,11 +75,14 @@ namespace RoboNetBurner.Tests
             {
                 // Erster Start ohne gueltigen Ordner: Meldung, keine Fenster
                 Settings.Default.PTBurnPath = Path.Combine(_Ordner.Pfad, "fehlt");
-                Settings.Default.ServerPTBurn = "";
+                Settings.Default.ServerPTBurn = (string)Settings.Default.Properties["ServerPTBurn"].DefaultValue;
                 List<string> meldungen = Helfer.Bediene();
                 using StartForm form = new StartForm();
                 form.Show();
                 Assert.Empty(form.MdiChildren);
+                Assert.Equal(new[] { sprache.Konfig_DirError }, meldungen);
+                meldungen = Helfer.Bediene();
+                Helfer.Menue(form, "E&tikettenvorlagen");
                 Assert.Equal(new[] { sprache.Konfig_DirError }, meldungen);
 
                 // Ein Pfad mit sieben Zeichen oder weniger wird abgewiesen
@@ -96,7 +100,6 @@ namespace RoboNetBurner.Tests
                 Helfer.Bediene(f =>
                 {
                     Helfer.Feld<TextBox>(f, "tb_ptburn").Text = _Ordner.Pfad;
-                    Helfer.Feld<TextBox>(f, "tb_server_ptburn").Text = "";
                     Helfer.Feld<Button>(f, "btn_safe").PerformClick();
                     return false;
                 });

@@ -1245,7 +1245,7 @@ namespace RoboNetBurner
 				using JrqDatei jrqDatei = new JrqDatei(text2, PtburnText.Ansi);
 				jrqDatei.WriteLine("Message = GENERATE_PREVIEW");
 				jrqDatei.WriteLine("PathFrom = " + _PTBurnPfad + "\\Labels\\" + PurerName + "STD");
-				jrqDatei.WriteLine("PathTo = " + _PTBurnPfad + "\\Labels\\Tmp" + PurerName + "JPG");
+				jrqDatei.WriteLine("PathTo = " + _PTBurnPfad + "\\Labels\\Tmp" + PurerName + "jpg");
 				jrqDatei.WriteLine("DPI = 200");
 				jrqDatei.Commit();
 			}

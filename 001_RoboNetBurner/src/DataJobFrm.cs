@@ -1437,7 +1437,7 @@ public class DataJobFrm : IxnotorForm
 			using JrqDatei jrqDatei = new JrqDatei(path, PtburnText.Ansi);
 			jrqDatei.WriteLine("Message = GENERATE_PREVIEW");
 			jrqDatei.WriteLine("PathFrom = " + _PTBurnPfad + "\\Labels\\" + PurerName + "STD");
-			jrqDatei.WriteLine("PathTo = " + _PTBurnPfad + "\\Labels\\Tmp" + PurerName + "JPG");
+			jrqDatei.WriteLine("PathTo = " + _PTBurnPfad + "\\Labels\\Tmp" + PurerName + "jpg");
 			jrqDatei.WriteLine("DPI = 200");
 			jrqDatei.Commit();
 		}

@@ -359,7 +359,7 @@ namespace RoboNetBurner
                 dt.Rows.Add(StdFile, AnzFelder, Beschreibung, Feld1, Feld2, Feld3, Feld4, Feld5, Feld6);
 
                 // Keeps the trailing dot after removing the extension: "cd.std" becomes "cd.", so
-                // the files below are named cd.CSV, cd.PTM, cd.STD and cd.JPG.
+                // the files below are named cd.CSV, cd.PTM, cd.STD and cd.jpg, the name the job forms look for.
                 string shortstdname = Path.GetFileNameWithoutExtension(row.Cells[sprache.Formulare_StdFile].Value.ToString()) + ".";
                 try
                 {
@@ -375,7 +375,7 @@ namespace RoboNetBurner
 					StreamWriter swp = new StreamWriter(StartForm.PTBurnPfad + "\\" + shortstdname + "PTM", false, PtburnText.Ansi);
 					swp.WriteLine("Message = GENERATE_PREVIEW");
 					swp.WriteLine("PathFrom = " + StartForm.PTBurnPfad + "\\Labels\\" + shortstdname + "STD");
-					swp.WriteLine("PathTo = " + StartForm.PTBurnPfad + "\\Labels\\" + shortstdname + "JPG");
+					swp.WriteLine("PathTo = " + StartForm.PTBurnPfad + "\\Labels\\" + shortstdname + "jpg");
 					swp.WriteLine("DPI = 200");
 					swp.Close();
 	            }

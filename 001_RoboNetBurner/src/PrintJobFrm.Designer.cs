@@ -143,6 +143,8 @@ namespace RoboNetBurner
             pictureBox1.BorderStyle = BorderStyle.Fixed3D;
             pictureBox1.Name = "pictureBox1";
             pictureBox1.TabStop = false;
+            pictureBox1.Click += pictureBox1_Click;
+            pictureBox1.DoubleClick += pictureBox1_DoubleClick;
             // 
             // groupBox1
             // 

@@ -952,7 +952,7 @@ namespace RoboNetBurner
                 {
                     writer.WriteLine("Message = GENERATE_PREVIEW");
                     writer.WriteLine("PathFrom = " + _PTBurnPfad + "\\Labels\\" + PurerName + "STD");
-                    writer.WriteLine("PathTo = " + _PTBurnPfad + "\\Labels\\" + "Tmp" + PurerName + "JPG");
+                    writer.WriteLine("PathTo = " + _PTBurnPfad + "\\Labels\\" + "Tmp" + PurerName + "jpg");
                     writer.WriteLine("DPI = 200");
                     writer.Commit();    // move *.PTM to Upper Folder
                 }

@@ -12,7 +12,8 @@ namespace RoboNetBurner
         /// <summary>Der PTBurn-Jobordner aus den Einstellungen, ohne abschließenden Backslash.</summary>
         public static string PTBurnPfad = Settings.Default.PTBurnPath.TrimEnd('\\');
 
-        private List<RoboterConFigClass> _Roboterliste = new List<RoboterConFigClass>();
+        /// <summary>Eine Liste für alle Fenster: RoboterLesen füllt sie neu, ohne sie zu ersetzen.</summary>
+        private readonly List<RoboterConFigClass> _Roboterliste = new List<RoboterConFigClass>();
         private readonly List<RoboterStatusForm> _Roboterfenster = new List<RoboterStatusForm>();
         private JobsFrm _Jobliste;
 
@@ -25,7 +26,13 @@ namespace RoboNetBurner
             MenuStrip menu = new MenuStrip();
             ToolStripMenuItem datei = new ToolStripMenuItem("&Datei");
             datei.DropDownItems.Add("&Einstellungen", null, (s, e) => Einstellungen());
-            datei.DropDownItems.Add("E&tikettenvorlagen", null, (s, e) => new FormulareFrm().ShowDialog(this));
+            datei.DropDownItems.Add("E&tikettenvorlagen", null, (s, e) =>
+            {
+                // Ohne gültigen Ordner gibt es kein Labels-Verzeichnis: nur die Meldung wie beim Start
+                checkPTBurnPath();
+                if (OrdnerGueltig)
+                    new FormulareFrm().ShowDialog(this);
+            });
             datei.DropDownItems.Add(new ToolStripSeparator());
             datei.DropDownItems.Add("&Beenden", null, (s, e) => Close());
             menu.Items.Add(datei);
@@ -40,7 +47,7 @@ namespace RoboNetBurner
                 else
                     JobFormOeffnen(new DataJobFrmAlsavoFast(_Roboterliste));
             });
-            jobs.DropDownItems.Add("A&udio-CD", null, (s, e) => JobFormOeffnen(new AudioBrennForm2(_Roboterliste)));
+            jobs.DropDownItems.Add("A&udio-CD", null, (s, e) => JobFormOeffnen(new AudioBrennForm2(_Roboterliste) { DefaultPreGap = Settings.Default.PreGrap }));
             jobs.DropDownItems.Add("Dr&uckjob", null, (s, e) => JobFormOeffnen(new PrintJobFrm(_Roboterliste)));
             menu.Items.Add(jobs);
             MainMenuStrip = menu;
@@ -99,8 +106,9 @@ namespace RoboNetBurner
                 if (name.Length > 2)
                     roboter.Add((name, system.getValue(name, "RobotType"), system.getValue(name, "StatusFile")));
             }
-            _Roboterliste = roboter.Where(r => File.Exists(PTBurnPfad + "\\Status\\" + r.Item1 + ".xml"))
-                .Select(r => new RoboterConFigClass(PTBurnPfad + "\\Status\\" + r.Item1 + ".xml", r.Item1, r.Item2, r.Item3)).ToList();
+            _Roboterliste.Clear();
+            _Roboterliste.AddRange(roboter.Where(r => File.Exists(PTBurnPfad + "\\Status\\" + r.Item1 + ".xml"))
+                .Select(r => new RoboterConFigClass(PTBurnPfad + "\\Status\\" + r.Item1 + ".xml", r.Item1, r.Item2, r.Item3)));
             return roboter;
         }
 

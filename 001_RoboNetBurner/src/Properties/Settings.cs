@@ -19,7 +19,7 @@ namespace RoboNetBurner.Properties
         }
 
         [UserScopedSetting]
-        [DefaultSettingValue(@"C:\PTBurnJobs")]
+        [DefaultSettingValue(@"")]
         public string ServerPTBurn
         {
             get { return (string)this["ServerPTBurn"]; }

@@ -6,10 +6,11 @@ namespace RoboterStatus
 {
     /// <summary>
     /// Zeigt den Zustand eines Roboters: Typ, Systemstatus, Fehler, Tinte, Rohlinge, Laufwerke,
-    /// die drei Jobplaetze und ein Aktionsprotokoll. Darunter die Roboterkonfiguration
-    /// (Kioskmodus, Medien der Ablagen, Druckeinstellungen), gespeichert in
-    /// PTBurnPfad\Status\RoboterName.xml. RobotWatcher schiebt alle Werte hinein; mit TimerEnabled
-    /// liest das Control sie alle TimerTime ms selbst aus den Statusdateien von PTBurn.
+    /// die drei Jobplaetze und ein Aktionsprotokoll. Darunter, erst nach XMLLaden, die
+    /// Roboterkonfiguration (Kioskmodus, Medien der Ablagen, Druckeinstellungen), gespeichert in
+    /// PTBurnPfad\Status\RoboterName.xml; ist das Control kleiner als sein Inhalt, rollt es.
+    /// RobotWatcher schiebt alle Werte hinein; mit TimerEnabled liest das Control sie alle
+    /// TimerTime ms selbst aus den Statusdateien von PTBurn.
     /// </summary>
     public class RoboterStatus : UserControl
     {
@@ -40,6 +41,7 @@ namespace RoboterStatus
         public RoboterStatus()
         {
             Size = new Size(420, 600);
+            AutoScroll = true;
             int y = 4;
             Platziere(this, lb_name, 4, ref y, 400);
             lb_name.Font = new Font(Font, FontStyle.Bold);
@@ -77,6 +79,7 @@ namespace RoboterStatus
 
             grp_konfig.Text = "Konfiguration";
             grp_konfig.SetBounds(4, y, 400, 170);
+            grp_konfig.Visible = false;
             Controls.Add(grp_konfig);
             int k = 16;
             chk_kiosk.Text = "Kioskmodus";
@@ -288,11 +291,12 @@ namespace RoboterStatus
         private string XmlPfad => PTBurnPfad + "\\Status\\" + RoboterName + ".xml";
 
         /// <summary>
-        /// Liest die Konfiguration aus PTBurnPfad\Status\RoboterName.xml; fehlt die Datei, bleiben
-        /// die Vorgaben.
+        /// Blendet die Konfiguration ein und liest sie aus PTBurnPfad\Status\RoboterName.xml; fehlt
+        /// die Datei, bleiben die Vorgaben.
         /// </summary>
         public void XMLLaden()
         {
+            grp_konfig.Visible = true;
             if (!File.Exists(XmlPfad))
                 return;
             XmlDocument doc = new XmlDocument();

@@ -57,6 +57,9 @@ namespace RoboNetBurner.Tests
                 {
                     Assert.Equal(new[] { "Robo1", "Robo2", "Robo3", "Robo4" }, Ansichten(form).Select(a => a.RoboterName));
                     Assert.All(Ansichten(form), a => Assert.NotNull(a.Parent));
+                    // nur der Status: keine Konfiguration, die Status\Robotername.xml ueberschreiben koennte
+                    form.Show();
+                    Assert.DoesNotContain(Ansichten(form).SelectMany(Helfer.Alle<Button>), b => b.Text == "Speichern" && b.Visible);
                 }
             });
         }

@@ -2,7 +2,8 @@
 // devices). It speaks the file protocol that RoboNetBurner and RobotWatcher use in the job folder:
 // it takes *.jrq job files and renames them .qrj -> .inp -> .don/.err while "burning" one disc per
 // few seconds, writes Status\SystemStatus.txt and one status file per robot, appends Log\PTLog.txt,
-// keeps Settings\PTSETUP.INI and answers *.PTM messages (ABORT, GENERATE_PREVIEW).
+// keeps Settings\PTSETUP.INI, answers *.PTM messages (ABORT, GENERATE_PREVIEW) and, for a job with
+// Deletefiles = YES, removes the Data folder and audio files it names once it is done.
 // Start: MONO_IOMAP=all mono PTBurn.exe <folder> <name>:<type> [<name>:<type> ...]
 using System.Drawing;
 using System.Drawing.Imaging;
@@ -198,6 +199,7 @@ namespace PTBurnStandIn
                 if (r.DiscsRight > 0) r.DiscsRight--; else if (r.DiscsLeft > 0) r.DiscsLeft--;
                 Log("Job " + j.Id + " disc " + j.Good + " of " + j.Copies + " done");
                 if (j.Good < j.Copies) continue;
+                DeleteFiles(j);
                 Rename(j, ".don");
                 j.State = 2;
                 j.Status = "Job completed";
@@ -205,6 +207,18 @@ namespace PTBurnStandIn
                 Done(j);
                 Log("Job " + j.Id + " completed, " + j.Good + " good discs");
             }
+        }
+
+        // Deletefiles = YES: the Data folders and audio files that the job names go once it is done.
+        static void DeleteFiles(Job j)
+        {
+            var d = Read(j.Path);
+            if (!First(d, "Deletefiles").Equals("YES", StringComparison.OrdinalIgnoreCase)) return;
+            foreach (string data in d.TryGetValue("Data", out var folders) ? folders : new List<string>())
+                if (Directory.Exists(Local(data))) Directory.Delete(Local(data), true);
+            foreach (string audio in d.TryGetValue("AudioFile", out var files) ? files : new List<string>())
+                File.Delete(Local(audio.Split(',')[0]));
+            Log("Job " + j.Id + " files deleted");
         }
 
         static void Message(string file)

@@ -82,7 +82,9 @@ namespace CopyFiles
                 }
                 Melden(dialog, () =>
                 {
-                    dialog.Close();
+                    // Dispose statt Close: ist gerade eine Meldung modal offen, ist der Dialog
+                    // gesperrt, und Mono übergeht Close an einem gesperrten Fenster.
+                    dialog.Dispose();
                     if (dialog.Abgebrochen)
                     {
                         EV_copyCanceled?.Invoke(kopiert);

@@ -359,7 +359,8 @@ namespace RoboNetBurner
                 dt.Rows.Add(StdFile, AnzFelder, Beschreibung, Feld1, Feld2, Feld3, Feld4, Feld5, Feld6);
 
                 // Keeps the trailing dot after removing the extension: "cd.std" becomes "cd.", so
-                // the files below are named cd.CSV, cd.PTM, cd.STD and cd.jpg, the name the job forms look for.
+                // the files below are named cd.CSV, cd.PTM, cd.STD and cd.jpg (the name the job
+                // forms look for).
                 string shortstdname = Path.GetFileNameWithoutExtension(row.Cells[sprache.Formulare_StdFile].Value.ToString()) + ".";
                 try
                 {

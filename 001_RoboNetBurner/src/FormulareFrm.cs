@@ -286,6 +286,7 @@ namespace RoboNetBurner
                 dataGridView1.Columns.Add(sprache.Formulare_Feld6, sprache.Formulare_Feld6);
                 // Column 2 holds the description and takes up the remaining width.
                 dataGridView1.Columns[2].AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill;
+                dataGridView1.Columns[2].MinimumWidth = 150;
                 DataSet ds = new DataSet();
 
                 // ReadXml infers the schema from the file; the rows of Tables[0] are the repeated

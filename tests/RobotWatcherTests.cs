@@ -16,8 +16,8 @@ namespace RoboNetBurner.Tests
             WatcherSettings.Default.StatusDir = "Status";
             WatcherSettings.Default.StatusIni = "SystemStatus.txt";
             WatcherSettings.Default.TmpPfad = "Tmp";
-            // Form1 legt die Kopie der Roboter-Statusdatei im aktuellen Verzeichnis ab
-            Environment.CurrentDirectory = _Ordner.Pfad;
+            // ein Arbeitsverzeichnis, in das das Programm nicht schreiben kann (wie sein Installationsordner)
+            Environment.CurrentDirectory = "/proc";
         }
 
         public void Dispose()
@@ -99,6 +99,15 @@ namespace RoboNetBurner.Tests
                 Assert.True(banner.Visible);
                 Assert.Equal(Color.Black, banner.BkColor);
                 Assert.Equal("Printer offline", Helfer.Feld<ToolStripStatusLabel>(form, "toolStripStatusErrorLabel").Text);
+
+                // die Kopie der Server-Statusdatei scheitert: die Warnung bleibt stehen
+                _Ordner.System("", "Robo1:4");
+                Directory.Delete(Path.Combine(_Ordner.Pfad, "Tmp"), true);
+                _Ordner.Datei("Tmp", "kein Ordner");
+                Helfer.Rufe(form, "IniCopyTimer_Tick", null, EventArgs.Empty);
+                Assert.True(banner.Visible);
+                Assert.Equal(Color.DarkGoldenrod, banner.BkColor);
+                Assert.Equal(RobotWatcher.sprache.error_status, Helfer.Feld<ToolStripStatusLabel>(form, "toolStripStatusErrorLabel").Text);
             });
         }
 

@@ -422,13 +422,16 @@ namespace RobotWatcher
                 }	
 
                 // If the copy fails, the banner switches to the goldenrod warning colours with the
-                // generic status error, and the tick still goes on to read MainINI.
+                // generic status error, and the tick still goes on to read MainINI; the server
+                // check below leaves that warning standing.
+                bool bKopieFehler = false;
                 try
                 {
                     File.Copy(PTBurnPfad + "\\" + StatusDir + "\\" + StatusIni, MainINI);
                 }
                 catch (Exception)
                 {
+                    bKopieFehler = true;
                     matrixControl1.Visible = true;
                     toolStripStatusErrorLabel.Text = sprache.error_status;
                     matrixControl1.BkColor = Color.DarkGoldenrod;
@@ -458,14 +461,15 @@ namespace RobotWatcher
                         matrixControl1.DoScroll(10, ScrollDirection.BOTTOM_TO_TOP);
 
                     }
-                    else
+                    else if (!bKopieFehler)
                         matrixControl1.Visible = false;
 
 
-                    // The status label always gets the current SysErrorString, even when it is
-                    // empty. IniTicker shows ServerTickCount, so a value that stops changing shows
-                    // that the server no longer updates the file.
-                    toolStripStatusErrorLabel.Text = myMainIni.getValue("System", "SysErrorString", false);
+                    // After a good copy the status label gets the current SysErrorString, even
+                    // when it is empty. IniTicker shows ServerTickCount, so a value that stops
+                    // changing shows that the server no longer updates the file.
+                    if (!bKopieFehler)
+                        toolStripStatusErrorLabel.Text = myMainIni.getValue("System", "SysErrorString", false);
 		    IniTicker.Text = myMainIni.getValue("System", "ServerTickCount", false);
 
 		    // i is the panel index; RobotIniIndex[i] turns it into the ini key, so the section
@@ -493,10 +497,10 @@ namespace RobotWatcher
 
 			    Ansichten[i].Enabled = true;
 			    Ansichten[i].RoboterName = myMainIni.getValue("RobotList", "Robot" + RobotIniIndex[i], false);
-			    // StatusFile is used twice: as the destination path of the local copy, which the
-			    // system resolves against the current directory when it is not rooted, and as the
-			    // file name of the source below StatusDir.
+			    // StatusFile is used twice: as the file name of the local copy in the temp folder
+			    // beside MainINI, and as the file name of the source below StatusDir.
 			    Ansichten[i].RoboterIniFile = myMainIni.getValue(Ansichten[i].RoboterName, "StatusFile", false);
+			    string sRoboterKopie = PTBurnPfad + "\\" + TmpWorkDir + "\\" + Ansichten[i].RoboterIniFile;
 
 			    Ansichten[i].InkTyp0 = myMainIni.getValue(Ansichten[i].RoboterName, "CartridgeType0", false);
 			    Ansichten[i].InkTyp1 = myMainIni.getValue(Ansichten[i].RoboterName, "CartridgeType1", false);
@@ -519,14 +523,14 @@ namespace RobotWatcher
 
 				// The local copy is deleted before copying, because File.Copy here has no
 				// overwrite flag and would fail on an existing file.
-				if (File.Exists(Ansichten[i].RoboterIniFile))
+				if (File.Exists(sRoboterKopie))
 				{
-				    File.Delete(Ansichten[i].RoboterIniFile);
+				    File.Delete(sRoboterKopie);
 				}
 			    File.Copy(PTBurnPfad + "\\" + StatusDir + "\\" + myMainIni.getValue(Ansichten[i].RoboterName, "StatusFile", false),
-				Ansichten[i].RoboterIniFile);
+				sRoboterKopie);
 
-			    CfgFile iRoboIni = new CfgFile(Ansichten[i].RoboterIniFile);
+			    CfgFile iRoboIni = new CfgFile(sRoboterKopie);
 
 			    // From here on the values come from the robot's own status file, not the shared
 			    // ini.
@@ -715,6 +719,13 @@ namespace RobotWatcher
         /// </summary>
         private void Form1_Load(object sender, EventArgs e)
         {
+            // Without the server folder the constructor's Application.Exit finds no message loop
+            // yet, so the form closes itself here, before it is shown.
+            if (PTBurnPfad == "")
+            {
+                Close();
+                return;
+            }
             matrixControl1.Visible = true;
             matrixControl1.BackColor = Color.Chartreuse;
             matrixControl1.ForeColor = Color.Blue;

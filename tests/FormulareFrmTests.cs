@@ -61,5 +61,46 @@ namespace RoboNetBurner.Tests
                 }, File.ReadAllLines(Path.Combine(_Ordner.Pfad, "Hochzeit.PTM")));
             });
         }
+
+        [Fact]
+        public void Ohne_Labels_Ordner_wird_die_Liste_angelegt_und_auch_leer_gespeichert()
+        {
+            Directory.Delete(Path.Combine(_Ordner.Pfad, "Labels"), true);
+            Helfer.ImThread(() =>
+            {
+                using StartForm form = new StartForm();
+                form.Show();
+                // Mono zeigt das Fenster schon waehrend Load, vor einer Meldung daraus; schliessen
+                // laesst es sich erst nach Load
+                bool NachLoadSchliessen(Form f)
+                {
+                    f.Shown += (s, e) => f.Close();
+                    return f is FormulareFrm;
+                }
+                // ohne Vorlage neben dem Programm: nur die Meldung, kein Absturz
+                List<string> gesehen = Helfer.Bediene(NachLoadSchliessen);
+                Helfer.Menue(form, "E&tikettenvorlagen");
+                Assert.StartsWith("Die Druckvorlagen (Labels.xml) konnten nicht gelesen werden.", gesehen.Last());
+
+                using (new ProgrammVorlagen())
+                {
+                    Helfer.Bediene(f =>
+                    {
+                        DataGridView grid = Helfer.Feld<DataGridView>(f, "dataGridView1");
+                        Assert.Equal("standard.std", grid.Rows[0].Cells[0].Value);
+                        grid.Rows.RemoveAt(0);
+                        grid.Rows.Add(null, "1", "ohne Datei");
+                        Helfer.Feld<Button>(f, "btn_safe").PerformClick();
+                        return false;
+                    });
+                    Helfer.Menue(form, "E&tikettenvorlagen");
+                }
+                Assert.DoesNotContain("<Label>", File.ReadAllText(Path.Combine(_Ordner.Pfad, "Labels", "Labels.xml")));
+                bool speichern = false;
+                Helfer.Bediene(f => NachLoadSchliessen(f) && !(speichern = Helfer.Feld<Button>(f, "btn_safe").Enabled));
+                Helfer.Menue(form, "E&tikettenvorlagen");
+                Assert.True(speichern);
+            });
+        }
     }
 }

@@ -210,8 +210,10 @@ namespace RoboNetBurner
                              tb_labelfrm.Text = fd.FileName;
                          }
                      }
-                     catch (Exception)
+                     catch (Exception ex)
                      {
+                         IxnotorDialog.Show(ex.Message, sprache.MsgBox_Warnung, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                         tb_labelfrm.Text = "";
                      }
                  }
                  else IxnotorDialog.Show(sprache.Formulare_SamDir, sprache.MsgBox_Warnung, MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -258,14 +260,17 @@ namespace RoboNetBurner
             if (!File.Exists(StartForm.PTBurnPfad + "\\Labels\\Labels.xml") && File.Exists((Application.StartupPath + "\\Resources\\Labels.xml")))
             {
                 // Seeds standard.std together with the XML, so the seeded list has a template file
-                // to refer to.
+                // to refer to. The Labels folder is created first, as on import; a standard.std
+                // that is already there is kept.
+                Directory.CreateDirectory(StartForm.PTBurnPfad + "\\Labels");
                 File.Copy(Application.StartupPath + "\\Resources\\Labels.xml", StartForm.PTBurnPfad + "\\Labels\\Labels.xml");
-                File.Copy(Application.StartupPath + "\\Resources\\standard.std", StartForm.PTBurnPfad + "\\Labels\\standard.std");
+                if (!File.Exists(StartForm.PTBurnPfad + "\\Labels\\standard.std"))
+                    File.Copy(Application.StartupPath + "\\Resources\\standard.std", StartForm.PTBurnPfad + "\\Labels\\standard.std");
             }
 
             // A read-only Labels.xml could not be saved, so the user is warned and the form is
-            // asked to close.
-            if ((File.GetAttributes(StartForm.PTBurnPfad + "\\Labels\\Labels.xml") & FileAttributes.ReadOnly) == FileAttributes.ReadOnly)
+            // asked to close. A missing one is reported by the read below.
+            if (File.Exists(StartForm.PTBurnPfad + "\\Labels\\Labels.xml") && (File.GetAttributes(StartForm.PTBurnPfad + "\\Labels\\Labels.xml") & FileAttributes.ReadOnly) == FileAttributes.ReadOnly)
             {
                 IxnotorDialog.Show(sprache.File_NotWriteable, sprache.MsgBox_Warnung, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 this.Close();
@@ -291,8 +296,10 @@ namespace RoboNetBurner
 
                 // ReadXml infers the schema from the file; the rows of Tables[0] are the repeated
                 // template elements. Each value is fetched through LabelDetails.Wert, keyed by the
-                // same localized name, in grid column order.
+                // same localized name, in grid column order. A list saved without templates reads
+                // back without any table.
                 ds.ReadXml(StartForm.PTBurnPfad + "\\Labels\\Labels.xml");
+                if (ds.Tables.Count > 0)
                 foreach (System.Data.DataRow dr in ds.Tables[0].Rows)
                 {
 
@@ -342,6 +349,10 @@ namespace RoboNetBurner
             for (int i = 0; i < (dataGridView1.Rows.Count-1); i++)
             {
                 DataGridViewRow row = dataGridView1.Rows[i];
+                // A row typed into the grid without a template file is no template (btn_add adds
+                // none without a file), so it is not saved.
+                if (Convert.ToString(row.Cells[sprache.Formulare_StdFile].Value) == "")
+                    continue;
                 string StdFile = row.Cells[sprache.Formulare_StdFile].Value.ToString();
                 // Except for StdFile, a null cell becomes an empty string, so untouched cells are
                 // saved as empty values.
@@ -368,21 +379,22 @@ namespace RoboNetBurner
                     // Overwrites the CSV with a single line holding all six field texts joined by
                     // semicolons, whatever the field count; for example, fields A and B with the
                     // rest empty give "A;B;;;;".
-                    StreamWriter sw = new StreamWriter(StartForm.PTBurnPfad + "\\Labels\\" + shortstdname + "CSV", false, PtburnText.Ansi);
+                    using StreamWriter sw = new StreamWriter(StartForm.PTBurnPfad + "\\Labels\\" + shortstdname + "CSV", false, PtburnText.Ansi);
                     sw.WriteLine(Feld1 + ";" + Feld2 + ";" + Feld3 + ";" + Feld4 + ";" + Feld5 + ";" + Feld6);
                     sw.Close();
 					// The preview job is written to the base folder, not to Labels: key = value
 					// lines that ask for a 200 DPI JPG of the template's .STD file, placed next to
 					// it in Labels.
-					StreamWriter swp = new StreamWriter(StartForm.PTBurnPfad + "\\" + shortstdname + "PTM", false, PtburnText.Ansi);
+					using StreamWriter swp = new StreamWriter(StartForm.PTBurnPfad + "\\" + shortstdname + "PTM", false, PtburnText.Ansi);
 					swp.WriteLine("Message = GENERATE_PREVIEW");
 					swp.WriteLine("PathFrom = " + StartForm.PTBurnPfad + "\\Labels\\" + shortstdname + "STD");
 					swp.WriteLine("PathTo = " + StartForm.PTBurnPfad + "\\Labels\\" + shortstdname + "jpg");
 					swp.WriteLine("DPI = 200");
 					swp.Close();
 	            }
-                catch (Exception)
+                catch (Exception ex)
                 {
+                    IxnotorDialog.Show(ex.Message, sprache.MsgBox_Warnung, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
             }
             // The table is attached only after the loop; WriteXml uses "Labels" as the root

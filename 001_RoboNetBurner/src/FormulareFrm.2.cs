@@ -142,8 +142,10 @@ namespace RoboNetBurner
                                 this.tb_labelfrm.Text = fileDialog.FileName;
                             }
                         }
-                        catch (Exception)
+                        catch (Exception ex)
                         {
+                            MessageBox.Show(ex.Message, sprache.MsgBox_Warnung, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                            this.tb_labelfrm.Text = "";
                         }
                     }
                     else
@@ -185,10 +187,12 @@ namespace RoboNetBurner
 
             if (!File.Exists(StartForm.PTBurnPfad + "\\Labels\\Labels.xml") && File.Exists(Application.StartupPath + "\\Resources\\Labels.xml"))
             {
+                Directory.CreateDirectory(StartForm.PTBurnPfad + "\\Labels");
                 File.Copy(Application.StartupPath + "\\Resources\\Labels.xml", StartForm.PTBurnPfad + "\\Labels\\Labels.xml");
-                File.Copy(Application.StartupPath + "\\Resources\\standard.std", StartForm.PTBurnPfad + "\\Labels\\standard.std");
+                if (!File.Exists(StartForm.PTBurnPfad + "\\Labels\\standard.std"))
+                    File.Copy(Application.StartupPath + "\\Resources\\standard.std", StartForm.PTBurnPfad + "\\Labels\\standard.std");
             }
-            if ((File.GetAttributes(StartForm.PTBurnPfad + "\\Labels\\Labels.xml") & FileAttributes.ReadOnly) == FileAttributes.ReadOnly)
+            if (File.Exists(StartForm.PTBurnPfad + "\\Labels\\Labels.xml") && (File.GetAttributes(StartForm.PTBurnPfad + "\\Labels\\Labels.xml") & FileAttributes.ReadOnly) == FileAttributes.ReadOnly)
             {
                 MessageBox.Show(sprache.File_NotWriteable, sprache.MsgBox_Warnung, MessageBoxButtons.OK, MessageBoxIcon.Hand);
                 this.Close();
@@ -207,6 +211,7 @@ namespace RoboNetBurner
                 this.dataGridView1.Columns[2].AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill;
                 DataSet xyz = new DataSet();
                 xyz.ReadXml(StartForm.PTBurnPfad + "\\Labels\\Labels.xml");
+                if (xyz.Tables.Count > 0)
                 foreach (DataRow row in xyz.Tables[0].Rows)
                 {
                     this.dataGridView1.Rows.Add(row[sprache.Formulare_StdFile].ToString(), row[sprache.Formulare_AnzahlEingabeFelder].ToString(), row[2].ToString(), row[3].ToString(), row[4].ToString(), row[5].ToString(), row[6].ToString(), row[7].ToString(), row[8].ToString());
@@ -237,7 +242,8 @@ namespace RoboNetBurner
             for (int i = 0; i < this.dataGridView1.Rows.Count - 1; ++i)
             {
                 DataGridViewRow row = dataGridView1.Rows[i];
-
+                if (Convert.ToString(row.Cells[sprache.Formulare_StdFile].Value) == "")
+                    continue;
                 string StdFile = row.Cells[sprache.Formulare_StdFile].Value.ToString();
                 string AnzEingaben = (row.Cells[sprache.Formulare_AnzahlEingabeFelder].Value != null) ? row.Cells[sprache.Formulare_AnzahlEingabeFelder].Value.ToString() : "";
                 string Beschreibung = (row.Cells[sprache.Formulare_Beschreibung].Value != null) ? row.Cells[sprache.Formulare_Beschreibung].Value.ToString() : "";
@@ -248,23 +254,24 @@ namespace RoboNetBurner
                 string Feld5 = (row.Cells[sprache.Formulare_Feld5].Value != null) ? row.Cells[sprache.Formulare_Feld5].Value.ToString() : "";
                 string Feld6 = (row.Cells[sprache.Formulare_Feld6].Value != null) ? row.Cells[sprache.Formulare_Feld6].Value.ToString() : "";
                 table.Rows.Add(StdFile, AnzEingaben, Beschreibung, Feld1, Feld2, Feld3, Feld4, Feld5, Feld6);
-                string filename = row.Cells[sprache.Formulare_StdFile].Value.ToString().Replace("std", "");
+                string filename = Path.GetFileNameWithoutExtension(row.Cells[sprache.Formulare_StdFile].Value.ToString()) + ".";
 
                 try
                 {
-                    StreamWriter writer1 = new StreamWriter(StartForm.PTBurnPfad + "\\Labels\\" + filename + "CSV", false, Encoding.Default);
+                    using StreamWriter writer1 = new StreamWriter(StartForm.PTBurnPfad + "\\Labels\\" + filename + "CSV", false, Encoding.Default);
                     writer1.WriteLine(Feld1 + ";" + Feld2 + ";" + Feld3 + ";" + Feld4 + ";" + Feld5 + ";" + Feld6);
                     writer1.Close();
 
-                    StreamWriter writer2 = new StreamWriter(StartForm.PTBurnPfad + "\\" + filename + "PTM", false, Encoding.Default);
+                    using StreamWriter writer2 = new StreamWriter(StartForm.PTBurnPfad + "\\" + filename + "PTM", false, Encoding.Default);
                     writer2.WriteLine("Message = GENERATE_PREVIEW");
                     writer2.WriteLine("PathFrom = " + StartForm.PTBurnPfad + "\\Labels\\" + filename + "STD");
                     writer2.WriteLine("PathTo = "+ StartForm.PTBurnPfad + "\\Labels\\" + filename + "JPG");
                     writer2.WriteLine("DPI = 200");
                     writer2.Close();
                 }
-                catch (Exception)
+                catch (Exception ex)
                 {
+                    MessageBox.Show(ex.Message, sprache.MsgBox_Warnung, MessageBoxButtons.OK, MessageBoxIcon.Hand);
                 }
 
             }
@@ -272,7 +279,7 @@ namespace RoboNetBurner
 
             dataSet.Tables.Add(table);
 
-            if ((File.GetAttributes(StartForm.PTBurnPfad + "\\Labels\\Labels.xml") & FileAttributes.ReadOnly) == FileAttributes.ReadOnly)
+            if (File.Exists(StartForm.PTBurnPfad + "\\Labels\\Labels.xml") && (File.GetAttributes(StartForm.PTBurnPfad + "\\Labels\\Labels.xml") & FileAttributes.ReadOnly) == FileAttributes.ReadOnly)
             {
                 MessageBox.Show(sprache.File_NotWriteable, sprache.MsgBox_Warnung, MessageBoxButtons.OK, MessageBoxIcon.Hand);
             }

@@ -74,6 +74,28 @@ namespace RoboNetBurner.Tests
         }
 
         [Fact]
+        public void Fehler_eines_Jobs_ohne_Roboter_zeigt_den_Roboter_der_ihn_kennt()
+        {
+            _Ordner.System("", "Robo1:6", "Robo2:4");
+            _Ordner.RoboterXml("Robo2", "CD", "CD");
+            _Ordner.Datei("Status/Robo1.txt", "[20260101_1]\r\nCurrentStatus=Job failed\r\nJobsAhead=0\r\n");
+            _Ordner.Datei("Status/Robo2.txt", "[JobList]\r\nJob0=NONE\r\n");
+            _Ordner.Datei("20260101_1.err", "JobID = 20260101_1\r\nData = x\r\n");
+            Helfer.ImThread(() =>
+            {
+                using StartForm form = new StartForm();
+                form.Show();
+                JobsFrm jobs = form.MdiChildren.OfType<JobsFrm>().Single();
+                Helfer.Warte(() => Zeile(jobs, "20260101_1") != null);
+                string liste = null;
+                Helfer.Bediene(f => { liste = Helfer.Feld<TextBox>(f, "tb_errorListe").Text; return false; });
+                Waehle(jobs, "20260101_1");
+                Helfer.Rufe(jobs, "fehlerAnzeigenToolStripMenuItem_Click", null, EventArgs.Empty);
+                Assert.Contains("CurrentStatus      : Job failed", liste);
+            });
+        }
+
+        [Fact]
         public void Abbruch_schickt_ABORT_fuer_laufende_und_loescht_wartende_Jobs()
         {
             Helfer.ImThread(() =>

@@ -33,7 +33,8 @@ namespace RoboNetBurner
                 if (conClass.RoboterName.ToLower() == _RoboterName.ToLower() || _RoboterName.Length == 0)
                 {
                     CfgFile cfg = new CfgFile(StartForm.PTBurnPfad + "\\Status\\" + conClass.RoboterIniFile);
-                    cfg.getValue(_JobID, "JobsAhead", false);
+                    if (_RoboterName.Length == 0 && cfg.getValue(_JobID, "JobsAhead", false) == "")
+                        continue;
                     tb_errorListe.Text = "CurrentStatus      : " + cfg.getValue(_JobID, "CurrentStatus", false) + Environment.NewLine;
                     tb_errorListe.Text += "JobState           : " + cfg.getValue(_JobID, "JobState", false) + Environment.NewLine;
                     tb_errorListe.Text += "CurrentStatusState : " + cfg.getValue(_JobID, "CurrentStatusState", false) + Environment.NewLine;

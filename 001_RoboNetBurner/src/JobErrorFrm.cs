@@ -57,6 +57,10 @@ namespace RoboNetBurner
                 {
                     CfgFile RoboterIni = new CfgFile(RoboNetBurner.StartForm.PTBurnPfad + "\\Status\\" + RoboterEntry.RoboterIniFile);
                     string JobsAhead = RoboterIni.getValue(this._JobID, "JobsAhead");
+                    // Without a robot name only a robot whose status file holds the job counts, so
+                    // a robot that does not know it cannot overwrite its values.
+                    if (this._RoboterName.Length == 0 && JobsAhead == "")
+                        continue;
                     // The plain assignment resets the box, so when several entries match only the
                     // last one's fields stay visible, and its start and end times are the ones
                     // kept below.

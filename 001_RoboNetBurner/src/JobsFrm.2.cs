@@ -124,12 +124,12 @@ namespace RoboNetBurner
 		
 		/// <summary>
 		/// Parses one job file and merges it into JobListe, keyed by JobID. Only names ending in
-		/// .jrq, .inp, .don or .err pass the test below, case-insensitively; any other name returns
+		/// .jrq, .qrj, .inp, .don or .err pass the test below, case-insensitively; any other name returns
 		/// at once.
 		/// </summary>
 		void AddJobs(String DateiName, String VollerPfad)
 		{
-			if (DateiName.ToLower().EndsWith(".jrq") || DateiName.ToLower().EndsWith(".inp") || DateiName.ToLower().EndsWith(".don") || DateiName.ToLower().EndsWith(".err"))
+			if (DateiName.ToLower().EndsWith(".jrq") || DateiName.ToLower().EndsWith(".qrj") || DateiName.ToLower().EndsWith(".inp") || DateiName.ToLower().EndsWith(".don") || DateiName.ToLower().EndsWith(".err"))
         	{
         		if (DateiName.Length > 0)
         		{
@@ -188,14 +188,14 @@ namespace RoboNetBurner
 		        					JobListe[i].SetStatus(Path.GetExtension(VollerPfad).ToLower());
 		        					// Setting i to Count ends the loop after the first match.
 		        					i = JobListe.Count;
+			          					// The rebinding and the refresh go through Invoke so that
+			          					// the grid repaints the changed status on the UI thread.
+			          					MethodInvoker myInvoke1 = delegate
+			        					{
 									GridBinder.DataSource = JobListe;
 										dataGridView1.DataSource = GridBinder;								
 										dataGridView1.Columns[0].AutoSizeMode = DataGridViewAutoSizeColumnMode.AllCells;
 			          					dataGridView1.Columns[(dataGridView1.Columns.Count-1)].AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill;
-			          					// The refresh goes through Invoke so that the grid
-			          					// repaints the changed status on the UI thread.
-			          					MethodInvoker myInvoke1 = delegate
-			        					{
 			        						dataGridView1.Refresh();
 			        					};
 			             				try
@@ -362,9 +362,9 @@ namespace RoboNetBurner
 						{
 						File.Delete(this.PTBurnPfad+"\\"+JobName+".jrq");
 						}  
-						catch (Exception)
+						catch (Exception ex)
 						{
-							// nichts
+							MessageBox.Show(ex.Message, Resources.sprache.MsgBox_Warnung, MessageBoxButtons.OK, MessageBoxIcon.Hand);
 						}
 					}
 					else

@@ -102,6 +102,7 @@ namespace RoboNetBurner
             this.jobFileAnzeigenToolStripMenuItem = new ToolStripMenuItem();
             this.jobAbbrechenToolStripMenuItem = new ToolStripMenuItem();
             this.FSWNewJob = new FileSystemWatcher();
+            this.components.Add(this.FSWNewJob);
             this.JobTimer = new System.Windows.Forms.Timer(this.components);
             this.JobTimerBackgroudWorker = new BackgroundWorker();
             ((ISupportInitialize)(this.dataGridView1)).BeginInit();
@@ -600,8 +601,9 @@ namespace RoboNetBurner
                                 File.Delete(this.PTBurnPfad + @"\" + JobId + ".jrq");
                                 JobOrdnerAufraeumen(JobId);
                             }
-                            catch (Exception)
+                            catch (Exception ex)
                             {
+                                IxnotorDialog.Show(ex.Message, sprache.MsgBox_Warnung, MessageBoxButtons.OK, MessageBoxIcon.Error);
                             }
 
                         }

@@ -64,5 +64,28 @@ namespace RoboNetBurner.Tests
                 Assert.True(File.Exists(Path.Combine(_Ordner.Pfad, zeit, "a.wav")));
             });
         }
+
+        [Fact]
+        public void Neuer_Start_nach_abgebrochener_Kopie_schreibt_jeden_Titel_einmal()
+        {
+            string a = Wav("a.wav", 2);
+            Helfer.ImThread(() =>
+            {
+                using StartForm form = new StartForm();
+                form.Show();
+                Helfer.Menue(form, "A&udio-CD");
+                AudioBrennForm2 job = Application.OpenForms.OfType<AudioBrennForm2>().Single();
+                var daten = new DataObject(DataFormats.FileDrop, new[] { a });
+                Helfer.Rufe(job, "listboxOnDragDrop", job, new DragEventArgs(daten, 0, 0, 0, DragDropEffects.Move, DragDropEffects.Move));
+                string zeit = Helfer.Feld<string>(job, "ZeitDatei");
+                // der erste Start wird waehrend der Kopie abgebrochen
+                Helfer.Feld<Button>(job, "btn_start").PerformClick();
+                Helfer.Rufe(job, "Kopierer_EV_copyCanceled", new object[] { null });
+                Helfer.Warte(() => !Application.OpenForms.OfType<CopyFiles.DIA_CopyFiles>().Any());
+                Helfer.Feld<Button>(job, "btn_start").PerformClick();
+                Helfer.Warte(() => job.IsDisposed);
+                Assert.Single(File.ReadAllLines(Path.Combine(_Ordner.Pfad, zeit + "_0.jrq")), z => z.StartsWith("AudioFile = "));
+            });
+        }
     }
 }

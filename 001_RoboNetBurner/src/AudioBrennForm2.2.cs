@@ -168,7 +168,8 @@ namespace RoboNetBurner
                 radio_LoadBalancing.Checked = false;
                 radio_singleRobot.Checked = true;
             }
-            cb_RoboterNamen.SelectedIndex = 0;
+            if (cb_RoboterNamen.Items.Count > 0)
+                cb_RoboterNamen.SelectedIndex = 0;
         }
         #region -- List-Methoden --
         private void listboxOnDragOver(object obj, DragEventArgs dea)
@@ -204,7 +205,7 @@ namespace RoboNetBurner
                 {
                     //Abfrage zum Zulässigen MIMI-Typ...
                     FileInfo fi = new FileInfo(s[i]);
-                    if (fi.Extension == ".wav" || fi.Extension == ".mp3" || fi.Extension == ".wma")
+                    if (fi.Extension.ToLower() == ".wav" || fi.Extension.ToLower() == ".mp3" || fi.Extension.ToLower() == ".wma")
                     {
                         LiedHinzuFuegen(s[i]);
                     }
@@ -220,8 +221,14 @@ namespace RoboNetBurner
                 StringBuilder errorBuffer = new StringBuilder(256);
                 StringBuilder ShortFilePath = new StringBuilder(255);
                 GetShortPathName(Lied, ShortFilePath, ShortFilePath.Capacity);
-                mciGetErrorString(mciSendString("status " + ShortFilePath + " length", buffer, 256, IntPtr.Zero), errorBuffer, 266);
-                double length = Convert.ToDouble(Convert.ToString(buffer));
+                int mciFehler = mciSendString("status " + ShortFilePath + " length", buffer, 256, IntPtr.Zero);
+                mciGetErrorString(mciFehler, errorBuffer, errorBuffer.Capacity);
+                double length;
+                if (mciFehler != 0 || !double.TryParse(Convert.ToString(buffer), out length))
+                {
+                    MessageBox.Show("Die Länge der Datei konnte nicht ermittelt werden und die Datei wird übersprungen:" + Environment.NewLine + Lied, "Hinweis", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                    return;
+                }
                 int AnzahlSekunden = (int)(length / 1000);
                 GesamtSpielDauer += AnzahlSekunden;
                 if (MaxiMalSpielDauer < GesamtSpielDauer && AnzahlSekunden > 0)
@@ -279,6 +286,9 @@ namespace RoboNetBurner
             #endregion
 
             #region ** Audio Dateien kopieren **
+            Abbruch = false;
+            _AudioFiles.Clear();
+            AudioFileTabelle.Rows.Clear();
             for (int i1 = 0; i1 < tabelle_lieder.Rows.Count; i1++)
             {
                 _AudioFiles.Add(tabelle_lieder.Rows[i1].Cells[0].Value.ToString());
@@ -487,7 +497,7 @@ namespace RoboNetBurner
                         {
                             FileInfo fi = new FileInfo(tb_Druckdatei.Text);
                             EigeneEndung = fi.Extension;
-                            System.IO.File.Copy(tb_Druckdatei.Text, _PTBurnPfad + @"\" + ZeitDatei + EigeneEndung);
+                            System.IO.File.Copy(tb_Druckdatei.Text, _PTBurnPfad + @"\" + ZeitDatei + EigeneEndung, true);
                             Sw.WriteLine("PrintLabel = " + RoboNetBurner.Properties.Settings.Default.ServerPTBurn + @"\" + ZeitDatei + EigeneEndung);
                             if (RoboNetBurner.Properties.Settings.Default.usePrinterSettings == true)
                             {
@@ -566,8 +576,10 @@ namespace RoboNetBurner
             {
                 foreach (DataGridViewRow item in tabelle_lieder.SelectedRows)
                 {
+                    GesamtSpielDauer -= Convert.ToInt32(item.Cells[1].Value);
                     tabelle_lieder.Rows.Remove(item);
                 }
+                pg_datenmenge.Value = Math.Max(0, Math.Min(GesamtSpielDauer, pg_datenmenge.Maximum));
             }
         }
         private void hinzufügenToolStripMenuItem_Click(object sender, EventArgs e)
@@ -593,12 +605,12 @@ namespace RoboNetBurner
                 {
                     pictureBox1.ImageLocation = tb_Druckdatei.Text;
                 }
-                if (System.IO.Path.GetExtension(tb_Druckdatei.Text) == ".std")
+                if (System.IO.Path.GetExtension(tb_Druckdatei.Text).ToLower() == ".std")
                 {
                     try
                     {
                         System.IO.Directory.CreateDirectory(_PTBurnPfad + @"\" + ZeitDatei + ".tmp");
-                        System.IO.File.Copy(tb_Druckdatei.Text, _PTBurnPfad + @"\" + ZeitDatei + ".tmp\\" + ZeitDatei + ".std");
+                        System.IO.File.Copy(tb_Druckdatei.Text, _PTBurnPfad + @"\" + ZeitDatei + ".tmp\\" + ZeitDatei + ".std", true);
                         StreamWriter StWr = new StreamWriter(_PTBurnPfad + @"\" + ZeitDatei + ".ptm", false, System.Text.Encoding.Default);
                         StWr.WriteLine("Message = GENERATE_PREVIEW");
                         StWr.WriteLine("PathFrom = " + _PTBurnPfad + @"\" + ZeitDatei + ".tmp\\" + ZeitDatei + ".STD");
@@ -619,7 +631,7 @@ namespace RoboNetBurner
         void btn_previewself_Click(object sender, System.EventArgs e)
         {
             string JpgDateiName = _PTBurnPfad + @"\" + ZeitDatei + ".jpg";
-            StreamWriter PTM = new StreamWriter(_PTBurnPfad + @"\" + ZeitDatei + ".PTM");
+            using StreamWriter PTM = new StreamWriter(_PTBurnPfad + @"\" + ZeitDatei + ".PTM");
             try
             {
                 File.Copy(tb_Druckdatei.Text, _PTBurnPfad + @"\" + ZeitDatei + ".std");
@@ -635,7 +647,11 @@ namespace RoboNetBurner
                 PTM.WriteLine("MergeField = " + tb_z6.Text);
                 PTM.Close();
             }
-            catch (Exception ) { }
+            catch (Exception )
+            {
+                MessageBox.Show(RoboNetBurner.Resources.sprache.PrintPreviewError, RoboNetBurner.Resources.sprache.MsgBox_Warnung, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return;
+            }
             PreviewLabel pl = new PreviewLabel(JpgDateiName);
             pl.ShowDialog();
             try
@@ -758,11 +774,13 @@ namespace RoboNetBurner
             if (tb_z1.Text.Length > 3)
             {
                 string LabelPurerName = LabelName.Substring(0, LabelName.Length - 3);
-                Thread Thr = new Thread(() => TPrintPreviewMethod(LabelPurerName));
+                // Die Felder werden hier im UI-Thread gelesen, der Thread liest keine Textboxen
+                string CsvZeile = tb_z1.Text + ";" + tb_z2.Text + ";" + tb_z3.Text + ";" + tb_z4.Text + ";" + tb_z5.Text + ";" + tb_z6.Text;
+                Thread Thr = new Thread(() => TPrintPreviewMethod(LabelPurerName, CsvZeile));
                 Thr.Start();
             }
         }
-        private void TPrintPreviewMethod(string PurerName)
+        private void TPrintPreviewMethod(string PurerName, string CsvZeile)
         {
             string PreviewNameJPG = _PTBurnPfad + @"\Labels\Tmp" + PurerName + "jpg";
             try
@@ -776,7 +794,7 @@ namespace RoboNetBurner
             try
             {
                 StreamWriter sw = new StreamWriter(StartForm.PTBurnPfad + @"\Labels\" + PurerName + "CSV", false, System.Text.Encoding.Default);
-                sw.WriteLine(tb_z1.Text + ";" + tb_z2.Text + ";" + tb_z3.Text + ";" + tb_z4.Text + ";" + tb_z5.Text + ";" + tb_z6.Text);
+                sw.WriteLine(CsvZeile);
                 sw.Close();
                 StreamWriter PTM = new StreamWriter(StartForm.PTBurnPfad + @"\" + PurerName + "PTM", false, System.Text.Encoding.Default);
                 PTM.WriteLine("Message = GENERATE_PREVIEW");
@@ -786,9 +804,14 @@ namespace RoboNetBurner
                 PTM.Close();
             }
             catch (Exception){}
-            pictureBox1.Image = Properties.Resources.big_loading_indicator;
+            MethodInvoker L = new MethodInvoker(() => { pictureBox1.Image = Properties.Resources.big_loading_indicator; });
+            try { this.Invoke(L); }
+            catch (Exception) { }
+            DateTime Ende = DateTime.Now.AddSeconds(30);
             while (!System.IO.File.Exists(PreviewNameJPG))
             {
+                if (DateTime.Now > Ende)
+                    return;
                 Thread.Sleep(100);
             }
             Thread.Sleep(500);

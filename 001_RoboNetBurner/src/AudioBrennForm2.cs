@@ -454,8 +454,8 @@ namespace RoboNetBurner
 		}
 
 		/// <summary>
-		/// Each dropped file is kept only if its extension is exactly ".wav", ".mp3" or ".wma" in
-		/// lower case; folders and other files are skipped without a message.
+		/// Each dropped file is kept only if its extension is ".wav", ".mp3" or ".wma" in any
+		/// case; folders and other files are skipped without a message.
 		/// </summary>
 		private void listboxOnDragDrop(object obj, DragEventArgs dea)
 		{
@@ -466,7 +466,7 @@ namespace RoboNetBurner
 				for (int i = 0; i <= num; i = checked(i + 1))
 				{
 					FileInfo fileInfo = new FileInfo(array[i]);
-					if (fileInfo.Extension == ".wav" || fileInfo.Extension == ".mp3" || fileInfo.Extension == ".wma")
+					if (fileInfo.Extension.ToLower() == ".wav" || fileInfo.Extension.ToLower() == ".mp3" || fileInfo.Extension.ToLower() == ".wma")
 					{
 						LiedHinzuFuegen(array[i]);
 					}
@@ -586,6 +586,11 @@ namespace RoboNetBurner
 					return;
 				}
 			}
+			// A new start after a cancelled copy begins afresh: the cancel flag and the lists of
+			// the earlier start are cleared.
+			Abbruch = false;
+			_AudioFiles.Clear();
+			AudioFileTabelle.Rows.Clear();
 			// The grid allows no user-added rows, so every row was made by LiedHinzuFuegen and has
 			// all three cells filled.
 			int num2 = tabelle_lieder.Rows.Count - 1;
@@ -934,12 +939,12 @@ namespace RoboNetBurner
 				{
 					pictureBox1.ImageLocation = tb_Druckdatei.Text;
 				}
-				if (Path.GetExtension(tb_Druckdatei.Text) == ".std")
+				if (Path.GetExtension(tb_Druckdatei.Text).ToLower() == ".std")
 				{
 					try
 					{
 						Directory.CreateDirectory(_PTBurnPfad + "\\" + ZeitDatei + ".tmp");
-						File.Copy(tb_Druckdatei.Text, _PTBurnPfad + "\\" + ZeitDatei + ".tmp\\" + ZeitDatei + ".std");
+						File.Copy(tb_Druckdatei.Text, _PTBurnPfad + "\\" + ZeitDatei + ".tmp\\" + ZeitDatei + ".std", true);
 						StreamWriter streamWriter = new StreamWriter(_PTBurnPfad + "\\" + ZeitDatei + ".ptm", append: false, PtburnText.Ansi);
 						streamWriter.WriteLine("Message = GENERATE_PREVIEW");
 						streamWriter.WriteLine("PathFrom = " + _PTBurnPfad + "\\" + ZeitDatei + ".tmp\\" + ZeitDatei + ".STD");
@@ -962,11 +967,11 @@ namespace RoboNetBurner
 		/// <summary>
 		/// Writes a preview message with the server paths and all six merge fields, shows the
 		/// resulting local JPG in a modal PreviewLabel, then deletes the JPG and the copied .std.
-		/// Errors while writing or cleaning up are ignored.
+		/// A failed request is reported and opens no preview; errors while cleaning up are ignored.
 		/// </summary>
 		private void btn_previewself_Click(object sender, EventArgs e)
 		{
-			StreamWriter streamWriter = new StreamWriter(_PTBurnPfad + "\\" + ZeitDatei + ".PTM");
+			using StreamWriter streamWriter = new StreamWriter(_PTBurnPfad + "\\" + ZeitDatei + ".PTM");
 			try
 			{
 				File.Copy(tb_Druckdatei.Text, _PTBurnPfad + "\\" + ZeitDatei + ".std");
@@ -984,6 +989,8 @@ namespace RoboNetBurner
 			}
 			catch (Exception ex)
 			{
+				IxnotorDialog.Show(RoboNetBurner.Resources.sprache.PrintPreviewError, RoboNetBurner.Resources.sprache.MsgBox_Warnung, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+				return;
 			}
 			string imageLocation = _PTBurnPfad + "\\" + ZeitDatei + ".jpg";
 			new PreviewLabel(imageLocation).ShowDialog();

@@ -1,3 +1,4 @@
+using RoboNetBurner.Resources;
 using Xunit;
 using Settings = RoboNetBurner.Properties.Settings;
 
@@ -53,6 +54,30 @@ namespace RoboNetBurner.Tests
                 Assert.Contains("PrintLabel = D:\\PTBurnJobs\\" + zeit + ".jpg", robo1);
                 Assert.Contains("PrintLabel = D:\\PTBurnJobs\\" + zeit + ".jpg", robo2);
                 Assert.Equal(2, Directory.GetFiles(_Ordner.Pfad, "*.jrq").Length);
+            });
+        }
+
+        [Fact]
+        public void Ohne_Vorlagenliste_druckt_das_eigene_Bild_erst_mit_Druckdatei()
+        {
+            File.Delete(Path.Combine(_Ordner.Pfad, "Labels", "Labels.xml"));
+            string etikett = _Ordner.Datei("Ablage/etikett.jpg", "jpg");
+            Helfer.ImThread(() =>
+            {
+                using StartForm form = new StartForm();
+                form.Show();
+                Helfer.Menue(form, "Dr&uckjob");
+                PrintJobFrm job = Application.OpenForms.OfType<PrintJobFrm>().Single();
+                Assert.True(Helfer.Feld<RadioButton>(job, "rb_print_self").Checked);
+                List<string> meldung = Helfer.Bediene();
+                Helfer.Feld<Button>(job, "btn_start").PerformClick();
+                Assert.Equal(sprache.Audio_LabelNotFound, meldung.Single());
+                Assert.Empty(Directory.GetFiles(_Ordner.Pfad, "*.jrq"));
+
+                Helfer.Feld<TextBox>(job, "tb_Druckdatei").Text = etikett;
+                Helfer.Feld<Button>(job, "btn_start").PerformClick();
+                Assert.True(job.IsDisposed);
+                Assert.Contains("PrintLabel = D:\\PTBurnJobs\\" + Helfer.Feld<string>(job, "ZeitDatei") + ".jpg", File.ReadAllLines(Directory.GetFiles(_Ordner.Pfad, "*.jrq").First()));
             });
         }
     }

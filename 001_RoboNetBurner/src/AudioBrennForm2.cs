@@ -402,7 +402,7 @@ namespace RoboNetBurner
 			{
 				radio_LoadBalancing.Enabled = true;
 				radio_LoadBalancing.Checked = true;
-				radio_LoadBalancing.Text = RoboNetBurner.Resources.sprache.JobFrm_LoadBalancing.Replace("%s", _RoboterConfigs.Count.ToString());
+				radio_LoadBalancing.Text = RoboNetBurner.Resources.sprache.JobFrm_LoadBalancing.Replace("%s", cb_RoboterNamen.Items.Count.ToString());
 				radio_singleRobot.Checked = false;
 			}
 			else

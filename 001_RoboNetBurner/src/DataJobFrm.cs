@@ -590,9 +590,8 @@ public class DataJobFrm : IxnotorForm
 		{
 			radio_LoadBalancing.Enabled = true;
 			radio_LoadBalancing.Checked = true;
-			// The load-balancing text inserts the count of all known robots, while the splitting
-			// text above inserts the count of matching robots.
-			radio_LoadBalancing.Text = sprache.JobFrm_LoadBalancing.Replace("%s", _RoboterConfigs.Count.ToString());
+			// Both texts insert the count of robots that carry the chosen medium.
+			radio_LoadBalancing.Text = sprache.JobFrm_LoadBalancing.Replace("%s", cb_RoboterNamen.Items.Count.ToString());
 			radio_singleRobot.Checked = false;
 		}
 		else

@@ -152,7 +152,7 @@ namespace RoboNetBurner
                     pictureBox1.ImageLocation = tb_Druckdatei.Text;
                 }
 
-                if (System.IO.Path.GetExtension(tb_Druckdatei.Text) == ".std")
+                if (System.IO.Path.GetExtension(tb_Druckdatei.Text).ToLower() == ".std")
                 {
                     // Any failure while copying or writing the request shows the preview error
                     // dialog and leaves the picture unchanged.
@@ -160,10 +160,8 @@ namespace RoboNetBurner
                     {
                         // --- 1. Kopie der choosen file in distributed Folder ---
                         System.IO.Directory.CreateDirectory(_PTBurnPfad + "\\" + ZeitDatei + ".tmp");
-                        // File.Copy without overwrite throws if the target already exists, so
-                        // choosing a second .std in the same form instance lands in the catch
-                        // below.
-                        System.IO.File.Copy(tb_Druckdatei.Text, _PTBurnPfad + "\\" + ZeitDatei + ".tmp\\" + ZeitDatei + ".std");
+                        // A second .std chosen in the same form instance replaces the first.
+                        System.IO.File.Copy(tb_Druckdatei.Text, _PTBurnPfad + "\\" + ZeitDatei + ".tmp\\" + ZeitDatei + ".std", true);
 
                         //--- 2. Step to build a preview picture ---
                         // --- PTM write ---
@@ -384,7 +382,7 @@ namespace RoboNetBurner
             {
                 radio_LoadBalancing.Enabled = true;
                 radio_LoadBalancing.Checked = true;
-                radio_LoadBalancing.Text = sprache.JobFrm_LoadBalancing.Replace("%s", _RoboterConfigs.Count.ToString());
+                radio_LoadBalancing.Text = sprache.JobFrm_LoadBalancing.Replace("%s", cb_RoboterNamen.Items.Count.ToString());
                 radio_singleRobot.Checked = false;
             }
             else
@@ -417,6 +415,19 @@ namespace RoboNetBurner
                 MessageBoxIcon.Information
                 );
                 kein_text = true;
+            }
+
+            // --- Eigenes Bild: keine Etikettenvorlage, aber die Druckdatei muss da sein ---
+            if (!rb_print_form.Checked)
+            {
+                if (!File.Exists(tb_Druckdatei.Text))
+                {
+                    IxnotorDialog.Show(sprache.Audio_LabelNotFound, sprache.MsgBox_Warnung, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    return;
+                }
+                JobAnlegen();
+                Close();
+                return;
             }
 
             // --- Etikettenvorlage aus Anzeige übernehmen (standartwert) ---

@@ -45,6 +45,7 @@ namespace RoboNetBurner.Tests
                 Helfer.Bediene(d => { Helfer.Alle<Button>(d).Single(b => b.Text == "OK").PerformClick(); return false; });
                 Helfer.Feld<Button>(job, "btn_selectFiles").PerformClick();
                 Assert.Equal("4711", Helfer.Feld<TextBox>(job, "tb_z1").Text);
+                Helfer.Feld<TextBox>(job, "tb_z1").Text = "4711-A";
                 Helfer.Warte(() => Helfer.Feld<Button>(job, "btn_start").Enabled);
                 string zeit = Helfer.Feld<string>(job, "ZeitDatei");
                 Helfer.Feld<Button>(job, "btn_start").PerformClick();
@@ -54,11 +55,49 @@ namespace RoboNetBurner.Tests
                 Assert.Equal(new[] { "JobID = " + zeit + "_0", "Copies = 1", "Deletefiles = YES", "RobotName = Robo1", "Data = D:\\PTBurnJobs\\" + zeit }, zeilen.Take(5));
                 Assert.Contains("VolumeName = 4711", zeilen);
                 Assert.Contains("PrintLabel = D:\\PTBurnJobs\\Labels\\ALSAVO.std", zeilen);
-                Assert.Equal("MergeField = 4711", zeilen[zeilen.Length - 2]);
+                Assert.Equal("MergeField = 4711-A", zeilen[zeilen.Length - 2]);
                 Assert.StartsWith("MergeField = ", zeilen.Last());
                 Assert.Contains(DateTime.Now.Year.ToString(), zeilen.Last());
                 Assert.True(File.Exists(Path.Combine(_Ordner.Pfad, zeit, "daten.txt")));
                 Assert.False(Directory.Exists(Path.Combine(_Ordner.Pfad, zeit, "Internes")));
+            });
+        }
+
+        [Fact]
+        public void ALSAVO_Ordner_ueber_690_MB_sperrt_Start()
+        {
+            using (FileStream gross = File.Create(Path.Combine(_Ordner.Pfad, "Auftraege", "Auftrag 4712", "gross.iso")))
+                gross.SetLength(700L * 1000 * 1000);
+            Settings.Default.ALSAVOPfad = Path.Combine(_Ordner.Pfad, "Auftraege", "Auftrag 4712");
+            Helfer.ImThread(() =>
+            {
+                using StartForm form = new StartForm();
+                form.Show();
+                Helfer.Menue(form, "&ALSAVO-Job");
+                DataJobFrmALSAVO job = Application.OpenForms.OfType<DataJobFrmALSAVO>().Single();
+                List<string> gesehen = null;
+                gesehen = Helfer.Bediene(d => { Helfer.Alle<Button>(d).Single(b => b.Text == "OK").PerformClick(); return gesehen.Count < 2; });
+                Helfer.Feld<Button>(job, "btn_selectFiles").PerformClick();
+                Helfer.Warte(() => gesehen.Count == 2 && !Helfer.Feld<System.ComponentModel.BackgroundWorker>(job, "backgroundWorkerDirSize").IsBusy);
+                Assert.Equal(RoboNetBurner.Resources.sprache.Data_TooBig, gesehen[1]);
+                Assert.False(Helfer.Feld<Button>(job, "btn_start").Enabled);
+                job.Close();
+            });
+        }
+
+        [Fact]
+        public void Schneller_ALSAVO_ohne_Roboter_mit_Statusdatei_meldet_es_und_schliesst()
+        {
+            Helfer.ImThread(() =>
+            {
+                using StartForm form = new StartForm();
+                form.Show();
+                File.Delete(Path.Combine(_Ordner.Pfad, "Status", "Robo1.xml"));
+                // Mono zeigt das Formular schon waehrend Load, vor der Meldung
+                List<string> meldung = Helfer.Bediene(f => f is DataJobFrmAlsavoFast);
+                Helfer.Menue(form, "ALSAVO &schnell");
+                Helfer.Warte(() => meldung.Count == 2 && !Application.OpenForms.OfType<DataJobFrmAlsavoFast>().Any());
+                Assert.Equal(RoboNetBurner.Resources.sprache.JobFrm_NoRobotAvailable, meldung[1]);
             });
         }
 

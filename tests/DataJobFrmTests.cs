@@ -116,19 +116,24 @@ namespace RoboNetBurner.Tests
         [Fact]
         public void Zu_viele_Daten_fuer_das_Medium_sperren_Start()
         {
+            _Ordner.RoboterXml("Robo2", "DVD", "DVD", kiosk: false);
             Helfer.ImThread(() =>
             {
                 using StartForm form = new StartForm();
                 form.Show();
                 DataJobFrm job = Oeffnen(form);
+                Helfer.Feld<ComboBox>(job, "cb_medientypen").SelectedItem = "DVD";
                 using (FileStream gross = File.Create(Path.Combine(Helfer.Feld<string>(job, "TmpDir").Replace('\\', '/'), "gross.iso")))
-                    gross.SetLength(760L * 1024 * 1024);
+                    gross.SetLength(700L * 1000 * 1000);
                 List<string> meldung = Helfer.Bediene();
                 Ziehen(job, Path.Combine(_Quelle, "a.txt"));
+                Helfer.Warte(() => Helfer.Feld<Button>(job, "btn_start").Enabled);
+                // 700 MB passen auf die DVD, aber nicht mehr auf die CD (690 MB)
+                Helfer.Feld<ComboBox>(job, "cb_medientypen").SelectedItem = "CD";
                 Helfer.Warte(() => Helfer.Feld<Label>(job, "lb_tooMuch").Text.Length > 0);
                 Assert.Equal(new[] { sprache.Data_TooBig }, meldung);
                 Assert.False(Helfer.Feld<Button>(job, "btn_start").Enabled);
-                Assert.Equal("70MB" + sprache.JobFrmTooMuch, Helfer.Feld<Label>(job, "lb_tooMuch").Text);
+                Assert.Equal("10MB" + sprache.JobFrmTooMuch, Helfer.Feld<Label>(job, "lb_tooMuch").Text);
                 job.Close();
             });
         }

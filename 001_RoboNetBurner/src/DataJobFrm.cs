@@ -392,6 +392,11 @@ public class DataJobFrm : IxnotorForm
 			break;
 		}
 		RoboterListeFuellen();
+		// Liegen schon Daten im Auftragsordner, wird ihre Größe gegen das neue Medium geprüft.
+		if (Directory.Exists(TmpDir) && Directory.EnumerateFileSystemEntries(TmpDir).Any())
+		{
+			auftragsOrdnerView1_InhaltGeaendert(this, EventArgs.Empty);
+		}
 	}
 
 	/// <summary>
@@ -1199,9 +1204,8 @@ public class DataJobFrm : IxnotorForm
 	}
 
 	/// <summary>
-	/// Runs on a worker thread, so UI updates go through Invoke. Bytes are converted to binary MB
-	/// and compared with the decimal-MB bar maximum; 700,000,000 bytes gives 667 MB, which fits
-	/// under the CD maximum of 690.
+	/// Runs on a worker thread, so UI updates go through Invoke. Bytes are converted to decimal MB,
+	/// like the bar maximum; 700,000,000 bytes gives 700 MB, which is above the CD maximum of 690.
 	/// </summary>
 	private void backgroundWorkerDirSize_DoWork(object? sender, DoWorkEventArgs e)
 	{
@@ -1212,7 +1216,7 @@ public class DataJobFrm : IxnotorForm
 			int num = (int)e.Argument;
 		}
 		long directorySize = GetDirectorySize(backgroundWorker, TmpDir, includeSubDirectories: true, MaxSize);
-		int MegaBytes = Convert.ToInt32(directorySize / 1024 / 1024);
+		int MegaBytes = Convert.ToInt32(directorySize / 1000000);
 		// When the data is too large, the bar is shown full, start is disabled and the excess
 		// appears in lb_tooMuch.
 		if (MegaBytes > pg_datenmenge.Maximum)

@@ -595,9 +595,9 @@ namespace RoboNetBurner
 								IxnotorDialog.Show("Fehler: Die Formulardatei ist nicht zugreifbar!");
 							}
 
-							// Merge field order fixes the label fields: order number first, then
-							// the delivery date.
-							DateiNeu.WriteLine("MergeField = " + MINOVIA_OrderID);
+							// Merge field order fixes the label fields: order number first, as it
+							// stands in its box (and in the preview), then the delivery date.
+							DateiNeu.WriteLine("MergeField = " + tb_z1.Text);
 							DateiNeu.WriteLine("MergeField = " + BHHsdatum(DatumsEingabe.Value));
 
 							if (RoboNetBurner.Properties.Settings.Default.usePrinterSettings)
@@ -809,8 +809,8 @@ namespace RoboNetBurner
 		#region Backgroundworker to check DataSize
 		/// <summary>
 		/// Runs off the UI thread, so every control update goes through Invoke. The size is divided
-		/// by 1024 twice and compared with the bar's Maximum. E.g. 750,000,000 bytes gives 715,
-		/// above the CD limit of 690, so the bar is pinned full, an excess of 25 is shown and start
+		/// by 1,000,000 and compared with the bar's Maximum. E.g. 750,000,000 bytes gives 750,
+		/// above the CD limit of 690, so the bar is pinned full, an excess of 60 is shown and start
 		/// is disabled. Otherwise the bar shows the size and start is enabled.
 		/// </summary>
 		private void backgroundWorkerDirSize_DoWork(object sender, DoWorkEventArgs e)
@@ -824,7 +824,7 @@ namespace RoboNetBurner
 			}
 
 			long SizeVeri = GetDirectorySize(worker, QuellDir, true, MaxSize);
-			int MegaBytes = Convert.ToInt32(SizeVeri / 1024 / 1024);
+			int MegaBytes = Convert.ToInt32(SizeVeri / 1000000);
 
 			if (MegaBytes > pg_datenmenge.Maximum)
 			{

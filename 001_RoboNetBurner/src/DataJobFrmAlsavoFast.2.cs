@@ -60,6 +60,12 @@ namespace RoboNetBurner
             DatumsEingabe.Value = DateTime.Now;
             //Roboterliste einlesen
             RoboterListeEinlesen();
+            if (_AktuelleRoboter.Count == 0)
+            {
+                MessageBox.Show(RoboNetBurner.Resources.sprache.JobFrm_NoRobotAvailable, RoboNetBurner.Resources.sprache.MsgBox_Warnung, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                this.Close();
+                return;
+            }
 
             _RoboterConfigs = _AktuelleRoboter;
             cb_medientypen.Items.Add(_RoboterConfigs[0].Bin0Media);
@@ -203,6 +209,7 @@ namespace RoboNetBurner
                     if (!Directory.Exists(DirectoryName))
                     {
                         MessageBox.Show("Quellpfad nicht zugreifbar (Rechte) oder existiert nicht mehr. Nehme nächsten Job und spare diesen aus.", "Hinweis", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                        JobsCount--;
                         continue;
                     }
 
@@ -222,7 +229,7 @@ namespace RoboNetBurner
 
                     this.MaxSize = 0; // to avoid data replication during recursion and multiple access.
                     //Get the total workfolder size
-                    int ProjektGroesse = Convert.ToInt32((GetDirectorySize(DirectoryName, true, this.MaxSize)) / 1024 / 1024);
+                    int ProjektGroesse = Convert.ToInt32((GetDirectorySize(DirectoryName, true, this.MaxSize)) / 1000000);
 
                     int MediaroomCD = 0;
                     switch (MedienTyp)
@@ -264,6 +271,7 @@ namespace RoboNetBurner
                     {
                         //Show warning 
                         MessageBox.Show("Der Auftrag " + knoten.FullPath + "ist zu groß für eine "+ MedienTyp + " und wird übersprungen", "Hinweis", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                        JobsCount--;
                     }
                 }
             }

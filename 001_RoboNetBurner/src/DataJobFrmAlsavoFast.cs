@@ -118,6 +118,14 @@ namespace RoboNetBurner
             // Must run before the next line, because it reads the constructor list while filling
             // _AktuelleRoboter.
             RoboterListeEinlesen();
+            // Without a robot that has its status file there is no medium to offer and no job; the
+            // form closes once Load has returned.
+            if (_AktuelleRoboter.Count == 0)
+            {
+                IxnotorDialog.Show(RoboNetBurner.Resources.sprache.JobFrm_NoRobotAvailable, RoboNetBurner.Resources.sprache.MsgBox_Warnung, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                BeginInvoke(new MethodInvoker(Close));
+                return;
+            }
             _RoboterConfigs = _AktuelleRoboter;
 
             // Bin1's media is added only when it differs from Bin0's, so a robot with the same
@@ -327,6 +335,8 @@ namespace RoboNetBurner
                     if (!Directory.Exists(QuellPfad))
                     {
                         IxnotorDialog.Show($@"Quellpfad nicht zugreifbar (Rechte) oder existiert nicht mehr. Nehme nächsten Job und spare diesen aus.", "Hinweis", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                        // A skipped folder writes no job, so it is not waited for.
+                        JobsCount = checked(JobsCount - 1);
                         continue;
                     }
                     JobsCounter = checked(JobsCounter + 1);
@@ -347,13 +357,13 @@ namespace RoboNetBurner
                         return;
                     }
                     MaxSize = 0L;
-                    // Bytes are divided down to whole MiB, with truncation: 725,000,000 bytes
-                    // gives 691, which is over the CD limit of 690. Subfolders named Internes are
-                    // not counted.
-                    int ISTGroesse = Convert.ToInt32(GetDirectorySize(QuellPfad, true, MaxSize) / 1024L / 1024L);
+                    // Bytes are divided down to whole decimal MB, with truncation: 691,000,000
+                    // bytes gives 691, which is over the CD limit of 690. Subfolders named
+                    // Internes are not counted.
+                    int ISTGroesse = Convert.ToInt32(GetDirectorySize(QuellPfad, true, MaxSize) / 1000000L);
                     int sollgroesse = 0;
 
-                    // Limits are in MiB per disc type, and an unknown type falls back to the CD
+                    // Limits are in MB per disc type, and an unknown type falls back to the CD
                     // limit.
                     switch (MedienTyp)
                     {
@@ -405,6 +415,7 @@ namespace RoboNetBurner
                     else
                     {
                         IxnotorDialog.Show("Der Auftrag " + _currNode.FullPath + " ist zu groß für eine " + MedienTyp + " und wird übersprungen", "Hinweis", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                        JobsCount = checked(JobsCount - 1);
                     }
                 }
             }

@@ -20,9 +20,15 @@ namespace RoboNetBurner
 
         private void FormIniShow_Load(object sender, EventArgs e)
         {
-            StreamReader inifile = new StreamReader(_RoboterIniFile);
-            textBox1.Text = inifile.ReadToEnd();
-            inifile.Close();
+            try
+            {
+                using (StreamReader inifile = new StreamReader(_RoboterIniFile))
+                    textBox1.Text = inifile.ReadToEnd();
+            }
+            catch (Exception ex)
+            {
+                textBox1.Text = "Die Ini-Datei kann gerade nicht gelesen werden: " + ex.Message;
+            }
         }
 
         private void FormIniShow_KeyPress(object sender, KeyPressEventArgs e)

@@ -22,22 +22,28 @@ namespace RoboNetBurner
 
         private void JobFileFrm_Load(object sender, EventArgs e)
         {
-            StreamReader sr = new StreamReader(StartForm.PTBurnPfad + "\\" + _JobFile);
-            String textzeile = "";
-            while ((textzeile = sr.ReadLine()) != null)
+            try
             {
-                try
+                using StreamReader sr = new StreamReader(StartForm.PTBurnPfad + "\\" + _JobFile);
+                String textzeile = "";
+                while ((textzeile = sr.ReadLine()) != null)
                 {
-                    textBox1.Text += textzeile + Environment.NewLine;
-                    
-                }
-                catch (Exception)
-                {
+                    try
+                    {
+                        textBox1.Text += textzeile + Environment.NewLine;
 
+                    }
+                    catch (Exception)
+                    {
+
+                    }
                 }
+                sr.Close();
             }
-            sr.Close();
-            sr.Dispose();
+            catch (Exception ex)
+            {
+                textBox1.Text += ex.Message;
+            }
             textBox1.SelectedText = "";
         }
         #endregion 

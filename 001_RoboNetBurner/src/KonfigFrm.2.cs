@@ -148,6 +148,7 @@ namespace RoboNetBurner
             {
                 System.Windows.Forms.MessageBox.Show(RoboNetBurner.Resources.sprache.Konfig_DirError, RoboNetBurner.Resources.sprache.MsgBox_Warnung, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 this.tb_ptburn.Text = "";
+                this.DialogResult = DialogResult.None;
             }
             if (!Directory.Exists(StartForm.PTBurnPfad + "\\Labels\\"))
             {
@@ -255,7 +256,7 @@ namespace RoboNetBurner
         private void btn_ptbunIni_Click(object sender, EventArgs e)
         {
             
-            FormIniShow f = new FormIniShow(StartForm.PTBurnPfad + "\\Settings\\PTSETUP.INI", "PT Setup.INI - SHOW ONLY");
+            using FormIniShow f = new FormIniShow(StartForm.PTBurnPfad + "\\Settings\\PTSETUP.INI", "PT Setup.INI - SHOW ONLY");
             f.ShowDialog();
 
         }

@@ -42,8 +42,8 @@ namespace RoboNetBurner
 
         /// <summary>
         /// Clicking this button has already set the form's result to OK through its DialogResult
-        /// property. The label-template step further down runs whether or not the settings were
-        /// saved.
+        /// property; a rejected path sets it back to None. The label-template step further down
+        /// runs whether or not the settings were saved.
         /// </summary>
         private void btn_safe_Click(object sender, EventArgs e)
         {
@@ -99,6 +99,8 @@ namespace RoboNetBurner
             {
                 IxnotorDialog.Show(sprache.Konfig_DirError, sprache.MsgBox_Warnung, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 tb_ptburn.Text = "";
+                // Nothing was saved, so the form stays open instead of closing with OK.
+                DialogResult = DialogResult.None;
             }
 
             // Standardformular nachziehen
@@ -232,7 +234,7 @@ namespace RoboNetBurner
         private void btn_ptbunIni_Click(object sender, EventArgs e)
         {
             // The INI file is opened in a viewer only. Nothing in it is written back from here.
-            FormIniShow confighow = new FormIniShow(StartForm.PTBurnPfad + "\\Settings\\PTSETUP.INI", "PT Setup.INI - SHOW ONLY");
+            using FormIniShow confighow = new FormIniShow(StartForm.PTBurnPfad + "\\Settings\\PTSETUP.INI", "PT Setup.INI - SHOW ONLY");
             confighow.ShowDialog();
         }
 

@@ -32,7 +32,7 @@ namespace RoboNetBurner
          this.roboterStatus1.DruckkonfigEinblenden = false;
          this.roboterStatus1.PTBurnPfad = _PTBurnPfad;
          this.roboterStatus1.RoboterName = _RoboterName;
-         this.roboterStatus1.TimerTime = RoboNetBurner.Properties.Settings.Default.TimeOut;
+         this.roboterStatus1.TimerTime = _TimerTime;
          roboterStatus1.XMLLaden();
          // Convert.ToInt16 throws if _RoboterTyp is not a number within short range, so the form
          // cannot be constructed.

@@ -320,19 +320,16 @@ public class DataJobFrm : IxnotorForm
 			{
 				pictureBox1.ImageLocation = tb_Druckdatei.Text;
 			}
-			// This extension test is case-sensitive, so only a name ending in lowercase .std goes
-			// on to request a preview.
-			if (!(Path.GetExtension(tb_Druckdatei.Text) == ".std"))
+			// Only a name ending in .std, in any case, goes on to request a preview.
+			if (!(Path.GetExtension(tb_Druckdatei.Text).ToLower() == ".std"))
 			{
 				return;
 			}
 			try
 			{
 				Directory.CreateDirectory(_PTBurnPfad + "\\" + ZeitDatei + ".tmp");
-				// File.Copy without overwrite throws if the target already exists, for example
-				// when a second .std is picked in the same form; the catch shows the preview
-				// error.
-				File.Copy(tb_Druckdatei.Text, _PTBurnPfad + "\\" + ZeitDatei + ".tmp\\" + ZeitDatei + ".std");
+				// A second .std picked in the same form replaces the first.
+				File.Copy(tb_Druckdatei.Text, _PTBurnPfad + "\\" + ZeitDatei + ".tmp\\" + ZeitDatei + ".std", true);
 				using StreamWriter streamWriter = new StreamWriter(_PTBurnPfad + "\\" + ZeitDatei + ".ptm", append: false, PtburnText.Ansi);
 				streamWriter.WriteLine("Message = GENERATE_PREVIEW");
 				streamWriter.WriteLine("PathFrom = " + _PTBurnPfad + "\\" + ZeitDatei + ".tmp\\" + ZeitDatei + ".STD");
@@ -1209,13 +1206,20 @@ public class DataJobFrm : IxnotorForm
 	/// </summary>
 	private void backgroundWorkerDirSize_DoWork(object? sender, DoWorkEventArgs e)
 	{
-		KitRunner!.RunWorkerAsync();
+		if (!KitRunner!.IsBusy)
+			KitRunner.RunWorkerAsync();
 		BackgroundWorker backgroundWorker = sender as BackgroundWorker;
 		if (e.Argument != null)
 		{
 			int num = (int)e.Argument;
 		}
 		long directorySize = GetDirectorySize(backgroundWorker, TmpDir, includeSubDirectories: true, MaxSize);
+		// A cancelled count measured only part of the data: no size is shown and Start stays off.
+		if (backgroundWorker.CancellationPending)
+		{
+			try { Invoke((MethodInvoker)delegate { btn_start.Enabled = false; }); } catch (Exception) { }
+			return;
+		}
 		int MegaBytes = Convert.ToInt32(directorySize / 1000000);
 		// When the data is too large, the bar is shown full, start is disabled and the excess
 		// appears in lb_tooMuch.

@@ -754,8 +754,12 @@ namespace RoboNetBurner
 				DiePreviewDatei.Close();
 				#endregion  Schreibe CSV und PTM zur Konvertierung Std => Jpeg
 			}
-			catch (Exception)
+			catch (Exception ex)
 			{
+				// Without a request no image comes, so the timer is not started.
+				pictureBox1.Image = null;
+				IxnotorDialog.Show(ex.Message, sprache.MsgBox_Warnung, MessageBoxButtons.OK, MessageBoxIcon.Error);
+				return;
 			}
 
 			string PicFile = _PTBurnPfad + @"\Labels\ALSAVO.JPG";

@@ -124,7 +124,7 @@ public class OptionsPage : UserControl
         _cbPtBurnFiles = Check("PTBurn-Dateien (PTBurnServer)", 40, 258, 275);
         _cbPtBurnSetup = Check("PTBurn-Setup danach starten", 40, 284, 275);
 
-        var lblExtra = _lblExtra = Header("Zusatzprogramme (eigener Ordner)", 335, 58);
+        _lblExtra = Header("Zusatzprogramme (eigener Ordner)", 335, 58);
         _cbH = Check("RoboNetBurnerH (Fenbetix)", 345, 84, 265);
         _cbWatcher = Check("RobotWatcher", 345, 110, 265);
         _cbLocalJob = Check("LocalJob", 345, 136, 265);
@@ -150,7 +150,7 @@ public class OptionsPage : UserControl
 
         Controls.AddRange([lblTitle, lblVariante, _rbClient, _rbServer, _rbPtBurn,
             lblKomponenten, _cbRoboNetBurner, _cbCalibrate, _cbPtBurnFiles, _cbPtBurnSetup,
-            lblExtra, _cbH, _cbWatcher, _cbLocalJob,
+            _lblExtra, _cbH, _cbWatcher, _cbLocalJob,
             lblShortcuts, _cbStartMenu, _cbDesktop,
             lblRights, _cbRights, lblHint]);
     }

@@ -101,7 +101,7 @@ public class WelcomePage : UserControl
             ReadOnly = true,
             ScrollBars = ScrollBars.Vertical,
             Font = new Font("Segoe UI", 9F),
-            BackColor = Color.FromArgb(248, 248, 249),
+            BackColor = SetupStyle.Background,
             TabStop = false
         };
 
@@ -150,10 +150,9 @@ public class WelcomePage : UserControl
         string text;
         try
         {
-            string zipPath = Path.Combine(AppContext.BaseDirectory, "RoboNetBurner_payload.zip");
             // Any failure in this block, including a missing or unreadable archive, lands in the
             // catch below and shows its fixed message.
-            using var zip = ZipFile.OpenRead(zipPath);
+            using var zip = ZipFile.OpenRead(InstallOptions.PayloadPfad);
             ZipArchiveEntry? lic = zip.GetEntry("license.txt");
             if (lic == null)
             {

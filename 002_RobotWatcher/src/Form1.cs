@@ -266,19 +266,19 @@ namespace RobotWatcher
                         // distance. With a width of 900 the outer split is at 300, the inner
                         // container is 600 wide and also splits at 300, giving three columns of
                         // 300.
-                        int nHalf3 = panel1.Width / 3;
+                        int nThird = panel1.Width / 3;
 
                         SplitContainer myContainer3 = new SplitContainer();
                         myContainer3.Dock = DockStyle.Fill;
 
                         myContainer3.Size = panel1.Size;
                         myContainer3.BorderStyle = BorderStyle.FixedSingle;
-                        myContainer3.SplitterDistance = nHalf3;
+                        myContainer3.SplitterDistance = nThird;
                         panel1.Controls.Add(myContainer3);
 
                         SplitContainer myContainer32 = new SplitContainer();
-                        myContainer32.Size = new Size(panel1.Width - nHalf3, panel1.Height);
-                        myContainer32.SplitterDistance = nHalf3;
+                        myContainer32.Size = new Size(panel1.Width - nThird, panel1.Height);
+                        myContainer32.SplitterDistance = nThird;
                         myContainer32.Dock = DockStyle.Fill;
                         myContainer32.BorderStyle = BorderStyle.FixedSingle;
 
@@ -628,8 +628,7 @@ namespace RobotWatcher
 				    {
 					    if (Ansichten[i].SimpleJob1_Status != iRoboIni.getValue(Ansichten[i].SimpleJob1, "CurrentStatus", false))
 					    {
-						    string myAktion = "";
-						    myAktion = "GoodDiscs: " + iRoboIni.getValue(Ansichten[i].SimpleJob1, "GoodDiscs", false) + " ";
+						    string myAktion = "GoodDiscs: " + iRoboIni.getValue(Ansichten[i].SimpleJob1, "GoodDiscs", false) + " ";
 						    myAktion += "BadDiscs: " + iRoboIni.getValue(Ansichten[i].SimpleJob1, "BadDiscs", false) + " ";
 						    myAktion += "DiscsRemaining: " + iRoboIni.getValue(Ansichten[i].SimpleJob1, "DiscsRemaining", false) + " ";
 						    myAktion += "Status: " + iRoboIni.getValue(Ansichten[i].SimpleJob1, "CurrentStatus", false) + " ";
@@ -648,8 +647,7 @@ namespace RobotWatcher
 				    {
 					    if (Ansichten[i].SimpleJob2_Status != iRoboIni.getValue(Ansichten[i].SimpleJob2, "CurrentStatus", false))
 					    {
-						    string myAktion = "";
-						    myAktion = "GoodDiscs: " + iRoboIni.getValue(Ansichten[i].SimpleJob2, "GoodDiscs", false) + " ";
+						    string myAktion = "GoodDiscs: " + iRoboIni.getValue(Ansichten[i].SimpleJob2, "GoodDiscs", false) + " ";
 						    myAktion += "BadDiscs: " + iRoboIni.getValue(Ansichten[i].SimpleJob2, "BadDiscs", false) + " ";
 						    myAktion += "DiscsRemaining: " + iRoboIni.getValue(Ansichten[i].SimpleJob2, "DiscsRemaining", false) + " ";
 						    myAktion += "Status: " + iRoboIni.getValue(Ansichten[i].SimpleJob2, "CurrentStatus", false) + " ";
@@ -668,8 +666,7 @@ namespace RobotWatcher
 				    {
 					    if (Ansichten[i].SimpleJob3_Status != iRoboIni.getValue(Ansichten[i].SimpleJob3, "CurrentStatus", false))
 					    {
-						    string myAktion = "";
-						    myAktion = "GoodDiscs: " + iRoboIni.getValue(Ansichten[i].SimpleJob3, "GoodDiscs", false) + " ";
+						    string myAktion = "GoodDiscs: " + iRoboIni.getValue(Ansichten[i].SimpleJob3, "GoodDiscs", false) + " ";
 						    myAktion += "BadDiscs: " + iRoboIni.getValue(Ansichten[i].SimpleJob3, "BadDiscs", false) + " ";
 						    myAktion += "DiscsRemaining: " + iRoboIni.getValue(Ansichten[i].SimpleJob3, "DiscsRemaining", false) + " ";
 						    myAktion += "Status: " + iRoboIni.getValue(Ansichten[i].SimpleJob3, "CurrentStatus", false) + " ";

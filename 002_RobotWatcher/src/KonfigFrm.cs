@@ -25,7 +25,7 @@ namespace RobotWatcher
             int y = 12;
             Zeile("PTBurn-Ordner", tb_ptburn, ref y);
             tb_ptburn.Width = 230;
-            btn_select.SetBounds(380, 12 - 1, 30, 22);
+            btn_select.SetBounds(380, 11, 30, 22);
             btn_select.Text = "...";
             btn_select.Click += btn_select_Click;
             Zeile("Temp-Ordner", tb_tmp, ref y);

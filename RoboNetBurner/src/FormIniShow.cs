@@ -27,7 +27,7 @@ namespace RoboNetBurner
 			this.InitializeComponent();
 			this._RoboterIniFile = RoboterIniFile;
 			this._RoboterName = RoboterName;
-			base.Text = string.Concat("Ini: ", this._RoboterName);
+			this.Text = "Ini: " + this._RoboterName;
 		}
 
 		private void FormIniShow_KeyPress(object sender, KeyPressEventArgs e)
@@ -35,7 +35,7 @@ namespace RoboNetBurner
 			// Escape arrives here even when the text box has focus, because KeyPreview is set.
 			if (e.KeyChar == '\u001B')
 			{
-				base.Close();
+				this.Close();
 			}
 		}
 
@@ -53,17 +53,15 @@ namespace RoboNetBurner
 					}
 				}
 			}
-			catch (IOException oException1)
+			catch (IOException oException)
 			{
 				// Only these two exception types are turned into a notice; any other exception
 				// propagates.
-				IOException oException = oException1;
-				this.textBox1.Text = string.Concat("Die Ini-Datei kann gerade nicht gelesen werden: ", oException.Message);
+				this.textBox1.Text = "Die Ini-Datei kann gerade nicht gelesen werden: " + oException.Message;
 			}
-			catch (UnauthorizedAccessException unauthorizedAccessException1)
+			catch (UnauthorizedAccessException unauthorizedAccessException)
 			{
-				UnauthorizedAccessException unauthorizedAccessException = unauthorizedAccessException1;
-				this.textBox1.Text = string.Concat("Die Ini-Datei kann gerade nicht gelesen werden: ", unauthorizedAccessException.Message);
+				this.textBox1.Text = "Die Ini-Datei kann gerade nicht gelesen werden: " + unauthorizedAccessException.Message;
 			}
 		}
 
@@ -80,7 +78,7 @@ namespace RoboNetBurner
 		{
 			ComponentResourceManager resources = new ComponentResourceManager(typeof(FormIniShow));
 			this.textBox1 = new TextBox();
-			base.SuspendLayout();
+			this.SuspendLayout();
 			this.textBox1.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
 			this.textBox1.Location = new System.Drawing.Point(12, 21);
 			this.textBox1.Multiline = true;
@@ -88,19 +86,19 @@ namespace RoboNetBurner
 			this.textBox1.ScrollBars = ScrollBars.Both;
 			this.textBox1.Size = new System.Drawing.Size(772, 496);
 			this.textBox1.TabIndex = 0;
-			base.AutoScaleDimensions = new System.Drawing.SizeF(6f, 13f);
-			base.AutoScaleMode = AutoScaleMode.Font;
-			base.ClientSize = new System.Drawing.Size(796, 565);
-			base.Controls.Add(this.textBox1);
-			base.Icon = (System.Drawing.Icon)resources.GetObject("$this.Icon");
-			base.KeyPreview = true;
-			base.Name = "FormIniShow";
-			base.ShowInTaskbar = false;
-			base.Text = "FormIniShow";
-			base.Load += new EventHandler(this.FormIniShow_Load);
-			base.KeyPress += new KeyPressEventHandler(this.FormIniShow_KeyPress);
-			base.ResumeLayout(false);
-			base.PerformLayout();
+			this.AutoScaleDimensions = new System.Drawing.SizeF(6f, 13f);
+			this.AutoScaleMode = AutoScaleMode.Font;
+			this.ClientSize = new System.Drawing.Size(796, 565);
+			this.Controls.Add(this.textBox1);
+			this.Icon = (System.Drawing.Icon)resources.GetObject("$this.Icon");
+			this.KeyPreview = true;
+			this.Name = "FormIniShow";
+			this.ShowInTaskbar = false;
+			this.Text = "FormIniShow";
+			this.Load += new EventHandler(this.FormIniShow_Load);
+			this.KeyPress += new KeyPressEventHandler(this.FormIniShow_KeyPress);
+			this.ResumeLayout(false);
+			this.PerformLayout();
 		}
 	}
 }

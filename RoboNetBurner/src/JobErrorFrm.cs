@@ -101,8 +101,7 @@ namespace RoboNetBurner
 
         private void PTLogReader_DoWork(object sender, DoWorkEventArgs e)
         {
-            Uebergabe PtLog = new Uebergabe();
-            PtLog = (Uebergabe)e.Argument;
+            Uebergabe PtLog = (Uebergabe)e.Argument;
             string ergebnis = "";
             try
             {

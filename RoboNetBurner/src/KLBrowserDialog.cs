@@ -21,14 +21,12 @@ namespace RoboNetBurner
 
 	private void btn_select_Click(object sender, System.EventArgs e)
 	{
-		PathSelectionList test1 = shellControlConnector1.SelectionList;
-		String test = shellControlConnector1.SelectionList.ToString();
+		String auswahl = shellControlConnector1.SelectionList.ToString();
 		this.ReturnListe = shellControlConnector1.SelectionList;
-		string[] abcd = shellListView1.SelectedFiles;
 		
 		// An empty selection only shows a notice; ReturnListe has already been set, and the
 		// button's OK result still applies.
-		if (test.Length == 0 )
+		if (auswahl.Length == 0 )
 		{
 			MessageBox.Show("Nothing is currently checked.","Selectionlist");
 			

@@ -735,7 +735,7 @@ namespace RoboNetBurner
             this.Btn_AlsavoSelPfad.TabIndex = 5;
             this.Btn_AlsavoSelPfad.Text = "...";
             this.Btn_AlsavoSelPfad.UseVisualStyleBackColor = true;
-            this.Btn_AlsavoSelPfad.Click += new System.EventHandler(this.button1_Click);
+            this.Btn_AlsavoSelPfad.Click += new System.EventHandler(this.Btn_AlsavoSelPfad_Click);
             // 
             // KonfigFrm
             // 

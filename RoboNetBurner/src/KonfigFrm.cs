@@ -276,7 +276,7 @@ namespace RoboNetBurner
         /// This handler picks the default order folder. Like btn_select, it only preselects paths
         /// longer than five characters, but it does no file check.
         /// </summary>
-        private void button1_Click(object sender, EventArgs e)
+        private void Btn_AlsavoSelPfad_Click(object sender, EventArgs e)
         {
             FolderBrowserDialog verzeichnis = new FolderBrowserDialog();
             if (tb_alsavo_pfad.Text.Length > 5) verzeichnis.SelectedPath = tb_alsavo_pfad.Text;

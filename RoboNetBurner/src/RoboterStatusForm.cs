@@ -81,7 +81,7 @@ namespace RoboNetBurner
          IntPtr MyIntPtr = GetSystemMenu(this.Handle, false);
          int MyMenuCount = GetMenuItemCount(MyIntPtr);
          // Removes the last item, at index count minus one; with 7 items, index 6 is removed.
-         RemoveMenu(MyIntPtr, checked(MyMenuCount - 1), MF_BYPOSITION);
+         RemoveMenu(MyIntPtr, MyMenuCount - 1, MF_BYPOSITION);
       }
       protected virtual void OnRoboterFrmChangedEvent(RoboterStatus.MyEventArgs e)
       {

@@ -99,7 +99,7 @@ namespace RoboNetBurner
         private List<(string Name, string Typ, string IniFile)> RoboterLesen()
         {
             CfgFile system = new CfgFile(PTBurnPfad + "\\Status\\SystemStatus.txt");
-            var roboter = new List<(string, string, string)>();
+            var roboter = new List<(string Name, string Typ, string IniFile)>();
             for (int i = 0; i < 4; i++)
             {
                 string name = system.getValue("RobotList", "Robot" + i);
@@ -107,8 +107,8 @@ namespace RoboNetBurner
                     roboter.Add((name, system.getValue(name, "RobotType"), system.getValue(name, "StatusFile")));
             }
             _Roboterliste.Clear();
-            _Roboterliste.AddRange(roboter.Where(r => File.Exists(PTBurnPfad + "\\Status\\" + r.Item1 + ".xml"))
-                .Select(r => new RoboterConFigClass(PTBurnPfad + "\\Status\\" + r.Item1 + ".xml", r.Item1, r.Item2, r.Item3)));
+            _Roboterliste.AddRange(roboter.Where(r => File.Exists(PTBurnPfad + "\\Status\\" + r.Name + ".xml"))
+                .Select(r => new RoboterConFigClass(PTBurnPfad + "\\Status\\" + r.Name + ".xml", r.Name, r.Typ, r.IniFile)));
             return roboter;
         }
 

@@ -142,10 +142,6 @@ namespace Jam.Shell
             }
         }
 
-        /// <summary>The selected entries that are files.</summary>
-        public string[] SelectedFiles =>
-            SelectedItems.Cast<ListViewItem>().Select(i => (string)i.Tag).Where(File.Exists).ToArray();
-
         public void BeginInit() { }
         public void EndInit() { }
     }

@@ -248,7 +248,7 @@ namespace RoboNetBurner
 			ZeitDatei = AdjustPath(DateTime.Now.ToString());
 			InitializeComponent();
 			_RoboterConfigs = RoboterConfigs;
-			base.Text = RoboNetBurner.Resources.sprache.JobAudio_JobTitle + ": " + ZeitDatei;
+			Text = RoboNetBurner.Resources.sprache.JobAudio_JobTitle + ": " + ZeitDatei;
 			Workdir = StartForm.PTBurnPfad + "\\" + ZeitDatei;
 		}
 
@@ -321,7 +321,7 @@ namespace RoboNetBurner
 							lbl_z6.Enabled = true;
 						}
 					}
-					catch (Exception ex)
+					catch (Exception)
 					{
 						rb_print_form.Checked = false;
 						rb_print_self.Checked = false;
@@ -329,7 +329,7 @@ namespace RoboNetBurner
 					}
 				}
 			}
-			catch (Exception ex2)
+			catch (Exception)
 			{
 				rb_print_form.Checked = false;
 				rb_print_self.Checked = false;
@@ -354,8 +354,7 @@ namespace RoboNetBurner
 		/// </summary>
 		private string AdjustPath(string Input)
 		{
-			string text = Input;
-			return Regex.Replace(text, "[^0-9]", string.Empty);
+			return Regex.Replace(Input, "[^0-9]", string.Empty);
 		}
 
 		/// <summary>
@@ -380,8 +379,7 @@ namespace RoboNetBurner
 		private void RoboterListeFuellen()
 		{
 			cb_RoboterNamen.Items.Clear();
-			int num = _RoboterConfigs.Count - 1;
-			for (int i = 0; i <= num; i = checked(i + 1))
+			for (int i = 0; i < _RoboterConfigs.Count; i++)
 			{
 				if (_RoboterConfigs[i].Bin0Media != null && _RoboterConfigs[i].Bin1Media != null && (_RoboterConfigs[i].Bin0Media == "CD" || _RoboterConfigs[i].Bin1Media == "CD"))
 				{
@@ -442,9 +440,7 @@ namespace RoboNetBurner
 			{
 				if (row.Cells[0].Value != null)
 				{
-					string text = Lied;
-					string text2 = row.Cells[0].Value.ToString();
-					if (text == text2)
+					if (Lied == row.Cells[0].Value.ToString())
 					{
 						result = true;
 					}
@@ -461,14 +457,13 @@ namespace RoboNetBurner
 		{
 			if (dea.Data.GetDataPresent(DataFormats.FileDrop))
 			{
-				string[] array = (string[])dea.Data.GetData(DataFormats.FileDrop);
-				int num = array.Length - 1;
-				for (int i = 0; i <= num; i = checked(i + 1))
+				string[] Dateien = (string[])dea.Data.GetData(DataFormats.FileDrop);
+				for (int i = 0; i < Dateien.Length; i++)
 				{
-					FileInfo fileInfo = new FileInfo(array[i]);
+					FileInfo fileInfo = new FileInfo(Dateien[i]);
 					if (fileInfo.Extension.ToLower() == ".wav" || fileInfo.Extension.ToLower() == ".mp3" || fileInfo.Extension.ToLower() == ".wma")
 					{
-						LiedHinzuFuegen(array[i]);
+						LiedHinzuFuegen(Dateien[i]);
 					}
 				}
 			}
@@ -485,40 +480,41 @@ namespace RoboNetBurner
 			{
 				return;
 			}
-			StringBuilder stringBuilder = new StringBuilder(256);
-			StringBuilder stringBuilder2 = new StringBuilder(255);
+			StringBuilder errorBuffer = new StringBuilder(256);
+			StringBuilder ShortFilePath = new StringBuilder(255);
 			// The short path has no spaces, so it stays one token in the space-separated MCI
 			// command string below.
-			GetShortPathName(Lied, stringBuilder2, stringBuilder2.Capacity);
+			GetShortPathName(Lied, ShortFilePath, ShortFilePath.Capacity);
 			// The length reply is written to the shared buffer; a nonzero return means MCI failed.
-			int num = mciSendString("status " + stringBuilder2?.ToString() + " length", buffer, 256, IntPtr.Zero);
-			mciGetErrorString(num, stringBuilder, stringBuilder.Capacity);
+			int mciFehler = mciSendString("status " + ShortFilePath + " length", buffer, buffer.Capacity, IntPtr.Zero);
+			mciGetErrorString(mciFehler, errorBuffer, errorBuffer.Capacity);
 			string value = Convert.ToString(buffer);
 			// An MCI error and a reply that is not a number both lead to the skip message.
-			if (num != 0 || !double.TryParse(value, out var result))
+			if (mciFehler != 0 || !double.TryParse(value, out var length))
 			{
 				IxnotorDialog.Show("Die Länge der Datei konnte nicht ermittelt werden und die Datei wird übersprungen:" + Environment.NewLine + Lied, "Hinweis", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 				return;
 			}
 			// The reply is treated as milliseconds and cut to whole seconds, e.g. 215900 gives
 			// 215.
-			int num2 = checked((int)(result / 1000.0));
+			int AnzahlSekunden = (int)(length / 1000.0);
 			// The length is added first and taken back if it goes over the limit. For example, a
 			// total of 4600 plus 200 makes 4800, which is above 4740, so the warning is shown and
 			// the total returns to 4600.
-			GesamtSpielDauer = checked(GesamtSpielDauer + num2);
-			// A track under one second adds 0 and is always accepted, since num2 > 0 fails.
-			if (MaxiMalSpielDauer < GesamtSpielDauer && num2 > 0)
+			GesamtSpielDauer += AnzahlSekunden;
+			// A track under one second adds 0 and is always accepted, since AnzahlSekunden > 0
+			// fails.
+			if (MaxiMalSpielDauer < GesamtSpielDauer && AnzahlSekunden > 0)
 			{
 				IxnotorDialog.Show(RoboNetBurner.Resources.sprache.JobFrm_Audio_TooLong, RoboNetBurner.Resources.sprache.MsgBox_Warnung, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
-				GesamtSpielDauer = checked(GesamtSpielDauer - (int)(result / 1000.0));
+				GesamtSpielDauer -= AnzahlSekunden;
 			}
 			else
 			{
 				object[] values = new object[3]
 				{
 					Lied,
-					num2.ToString(),
+					AnzahlSekunden.ToString(),
 					DefaultPreGap.ToString()
 				};
 				tabelle_lieder.Rows.Add(values);
@@ -533,19 +529,19 @@ namespace RoboNetBurner
 		/// </summary>
 		private void MakeNamesTable()
 		{
-			DataColumn dataColumn = new DataColumn();
-			dataColumn.DataType = Type.GetType("System.String");
-			dataColumn.ColumnName = RoboNetBurner.Resources.sprache.Audio_LiedName;
-			AudioFileTabelle.Columns.Add(dataColumn);
-			DataColumn dataColumn2 = new DataColumn();
-			dataColumn2.DataType = Type.GetType("System.String");
-			dataColumn2.ColumnName = RoboNetBurner.Resources.sprache.Audio_Spieldauer;
-			AudioFileTabelle.Columns.Add(dataColumn2);
-			DataColumn dataColumn3 = new DataColumn();
-			dataColumn3.DataType = Type.GetType("System.String");
-			dataColumn3.ColumnName = RoboNetBurner.Resources.sprache.Audio_PreGap;
-			dataColumn3.DefaultValue = DefaultPreGap.ToString();
-			AudioFileTabelle.Columns.Add(dataColumn3);
+			DataColumn spalteLiedName = new DataColumn();
+			spalteLiedName.DataType = Type.GetType("System.String");
+			spalteLiedName.ColumnName = RoboNetBurner.Resources.sprache.Audio_LiedName;
+			AudioFileTabelle.Columns.Add(spalteLiedName);
+			DataColumn spalteSpieldauer = new DataColumn();
+			spalteSpieldauer.DataType = Type.GetType("System.String");
+			spalteSpieldauer.ColumnName = RoboNetBurner.Resources.sprache.Audio_Spieldauer;
+			AudioFileTabelle.Columns.Add(spalteSpieldauer);
+			DataColumn spaltePreGap = new DataColumn();
+			spaltePreGap.DataType = Type.GetType("System.String");
+			spaltePreGap.ColumnName = RoboNetBurner.Resources.sprache.Audio_PreGap;
+			spaltePreGap.DefaultValue = DefaultPreGap.ToString();
+			AudioFileTabelle.Columns.Add(spaltePreGap);
 		}
 
 		/// <summary>
@@ -574,11 +570,11 @@ namespace RoboNetBurner
 				LabelName = cb_printfile.SelectedItem.ToString();
 				// The combo shows descriptions, so the matching entry is searched to get its
 				// StdName file name and field count.
-				int num = LabelListe.FindIndex((LabelDetails lbl) => lbl.Beschreibung == LabelName);
-				if (num >= 0)
+				int LabelIndex = LabelListe.FindIndex((LabelDetails lbl) => lbl.Beschreibung == LabelName);
+				if (LabelIndex >= 0)
 				{
-					LabelName = LabelListe[num].StdName;
-					MergeFieldAnzahl = LabelListe[num].AnzahlFelder;
+					LabelName = LabelListe[LabelIndex].StdName;
+					MergeFieldAnzahl = LabelListe[LabelIndex].AnzahlFelder;
 				}
 				else
 				{
@@ -593,11 +589,9 @@ namespace RoboNetBurner
 			AudioFileTabelle.Rows.Clear();
 			// The grid allows no user-added rows, so every row was made by LiedHinzuFuegen and has
 			// all three cells filled.
-			int num2 = tabelle_lieder.Rows.Count - 1;
-			for (int i = 0; i <= num2; i = checked(i + 1))
+			for (int i = 0; i < tabelle_lieder.Rows.Count; i++)
 			{
-				string item = tabelle_lieder.Rows[i].Cells[0].Value.ToString();
-				_AudioFiles.Add(item);
+				_AudioFiles.Add(tabelle_lieder.Rows[i].Cells[0].Value.ToString());
 				DataRow dataRow = AudioFileTabelle.NewRow();
 				dataRow[RoboNetBurner.Resources.sprache.Audio_LiedName] = tabelle_lieder.Rows[i].Cells[0].Value.ToString();
 				dataRow[RoboNetBurner.Resources.sprache.Audio_Spieldauer] = tabelle_lieder.Rows[i].Cells[1].Value.ToString();
@@ -606,12 +600,12 @@ namespace RoboNetBurner
 			}
 			// Copies all tracks into the ZeitDatei folder under the PTBurn path; DIA_CopyFiles
 			// shows the progress, with this form as its synchronization object.
-			CopyFiles.CopyFiles copyFiles = new CopyFiles.CopyFiles(_AudioFiles, _PTBurnPfad + "\\" + ZeitDatei);
-			DIA_CopyFiles dIA_CopyFiles = new DIA_CopyFiles();
-			dIA_CopyFiles.SynchronizationObject = this;
-			copyFiles.EV_copyComplete += Kopierer_EV_copyComplete;
-			copyFiles.EV_copyCanceled += Kopierer_EV_copyCanceled;
-			copyFiles.CopyAsync(dIA_CopyFiles);
+			CopyFiles.CopyFiles LiedDateienKopieren = new CopyFiles.CopyFiles(_AudioFiles, _PTBurnPfad + "\\" + ZeitDatei);
+			DIA_CopyFiles copyDialog = new DIA_CopyFiles();
+			copyDialog.SynchronizationObject = this;
+			LiedDateienKopieren.EV_copyComplete += Kopierer_EV_copyComplete;
+			LiedDateienKopieren.EV_copyCanceled += Kopierer_EV_copyCanceled;
+			LiedDateienKopieren.CopyAsync(copyDialog);
 		}
 
 		/// <summary>
@@ -620,44 +614,39 @@ namespace RoboNetBurner
 		/// </summary>
 		private void JobAnlegen()
 		{
-			string text = "";
-			int count = cb_RoboterNamen.Items.Count;
-			int num = 0;
+			string EigeneEndung = "";
+			int AnzahlRoboter = cb_RoboterNamen.Items.Count;
 			// Built with the same CD filter as RoboterListeFuellen, so the list order matches the
 			// combo entries.
-			List<RoboterVerwenden> list = new List<RoboterVerwenden>();
-			foreach (RoboterConFigClass item in _RoboterConfigs)
+			List<RoboterVerwenden> RoboterListe = new List<RoboterVerwenden>();
+			foreach (RoboterConFigClass RoboterConfig in _RoboterConfigs)
 			{
-				if (item.Bin0Media == null || item.Bin1Media == null || (!(item.Bin0Media == "CD") && !(item.Bin1Media == "CD")))
+				if (RoboterConfig.Bin0Media == null || RoboterConfig.Bin1Media == null || (!(RoboterConfig.Bin0Media == "CD") && !(RoboterConfig.Bin1Media == "CD")))
 				{
 					continue;
 				}
 				RoboterVerwenden roboterVerwenden = new RoboterVerwenden();
-				roboterVerwenden.RoboterName = item.RoboterName;
-				roboterVerwenden.NutzePrintParameter = item.UsePrintOptions;
-				// Robot type "6" counts one drive and all others two; num then holds the total
-				// drive count.
-				if (item.RoboterTyp != "6")
+				roboterVerwenden.RoboterName = RoboterConfig.RoboterName;
+				roboterVerwenden.NutzePrintParameter = RoboterConfig.UsePrintOptions;
+				// Robot type "6" counts one drive and all others two.
+				if (RoboterConfig.RoboterTyp != "6")
 				{
 					roboterVerwenden.AnzahlDrives = 2;
-					num = checked(num + 1);
-					num = checked(num + 1);
 				}
 				else
 				{
 					roboterVerwenden.AnzahlDrives = 1;
-					num = checked(num + 1);
 				}
-				roboterVerwenden.Kioskmode = item.KioskModus;
+				roboterVerwenden.Kioskmode = RoboterConfig.KioskModus;
 				// In kiosk mode, CD in both bins gives BIN "0", CD only in bin 0 gives "2", and
 				// otherwise "1". Outside kiosk mode, only bin 0 decides between "2" and "1".
-				if (item.KioskModus)
+				if (RoboterConfig.KioskModus)
 				{
-					if (item.Bin1Media == "CD" && item.Bin0Media == "CD")
+					if (RoboterConfig.Bin1Media == "CD" && RoboterConfig.Bin0Media == "CD")
 					{
 						roboterVerwenden.BIN = "0";
 					}
-					else if (item.Bin0Media == "CD")
+					else if (RoboterConfig.Bin0Media == "CD")
 					{
 						roboterVerwenden.BIN = "2";
 					}
@@ -666,7 +655,7 @@ namespace RoboNetBurner
 						roboterVerwenden.BIN = "1";
 					}
 				}
-				else if (item.Bin0Media == "CD")
+				else if (RoboterConfig.Bin0Media == "CD")
 				{
 					roboterVerwenden.BIN = "2";
 				}
@@ -675,39 +664,38 @@ namespace RoboNetBurner
 					roboterVerwenden.BIN = "1";
 				}
 				// Type "6" overrides the bin with "x", which later suppresses the BinID line.
-				if (item.RoboterTyp == "6")
+				if (RoboterConfig.RoboterTyp == "6")
 				{
 					roboterVerwenden.BIN = "x";
 				}
-				list.Add(roboterVerwenden);
+				RoboterListe.Add(roboterVerwenden);
 			}
-			int num2 = 1;
-			int[] array = null;
+			int AnzahlJobs = 1;
+			int[] KopienJeRoboter = null;
 			// Splitting applies only when the split radio is checked, the LoadBalancing setting is
 			// off and there are more copies than CD robots. For example, 2 robots and 3 copies
 			// split, while 2 robots and 2 copies fall to the single-robot case below.
-			if (radio_LoadBalancing.Checked && !RoboNetBurner.Properties.Settings.Default.LoadBalancing && num_copies.Value > (decimal)count)
+			if (radio_LoadBalancing.Checked && !RoboNetBurner.Properties.Settings.Default.LoadBalancing && num_copies.Value > AnzahlRoboter)
 			{
-				// VerteileKopien gets the copy count and each robot's drive count. array[i] is
-				// later read together with list[i], so each entry is taken as the copy count for
-				// the robot at the same position.
-				array = KopienVerteilung.VerteileKopien((int)num_copies.Value, list.Select((RoboterVerwenden r) => r.AnzahlDrives).ToList());
-				num2 = array.Length;
+				// VerteileKopien gets the copy count and each robot's drive count.
+				// KopienJeRoboter[i] is later read together with RoboterListe[i], so each entry is
+				// taken as the copy count for the robot at the same position.
+				KopienJeRoboter = KopienVerteilung.VerteileKopien((int)num_copies.Value, RoboterListe.Select((RoboterVerwenden r) => r.AnzahlDrives).ToList());
+				AnzahlJobs = KopienJeRoboter.Length;
 			}
 			else if (RoboNetBurner.Properties.Settings.Default.LoadBalancing)
 			{
 				// With the LoadBalancing setting on, one job file is written per copy.
-				num2 = (int)num_copies.Value;
+				AnzahlJobs = (int)num_copies.Value;
 			}
 			else
 			{
-				num2 = 1;
+				AnzahlJobs = 1;
 			}
-			int num3 = num2 - 1;
-			for (int i = 0; i <= num3; i = checked(i + 1))
+			for (int i = 0; i < AnzahlJobs; i++)
 			{
 				// Split entries below 1 get no file, so a robot given no copies receives no job.
-				if (array == null || array[i] >= 1)
+				if (KopienJeRoboter == null || KopienJeRoboter[i] >= 1)
 				{
 					using JrqDatei jrqDatei = new JrqDatei(_PTBurnPfad + "\\" + ZeitDatei + "_" + i.ToString() + ".jrq", PtburnText.Ansi);
 					jrqDatei.WriteLine("JobID = " + ZeitDatei + "_" + i.ToString());
@@ -717,14 +705,14 @@ namespace RoboNetBurner
 						jrqDatei.WriteLine("Copies = 1");
 						jrqDatei.WriteLine("Deletefiles = NO");
 					}
-					else if (radio_LoadBalancing.Checked && !RoboNetBurner.Properties.Settings.Default.LoadBalancing && num_copies.Value > (decimal)count)
+					else if (radio_LoadBalancing.Checked && !RoboNetBurner.Properties.Settings.Default.LoadBalancing && num_copies.Value > AnzahlRoboter)
 					{
 						jrqDatei.WriteLine("Deletefiles = NO");
-						jrqDatei.WriteLine("Copies = " + array[i].ToString());
-						jrqDatei.WriteLine("RobotName = " + list[i].RoboterName);
-						if (list[i].BIN != "x")
+						jrqDatei.WriteLine("Copies = " + KopienJeRoboter[i].ToString());
+						jrqDatei.WriteLine("RobotName = " + RoboterListe[i].RoboterName);
+						if (RoboterListe[i].BIN != "x")
 						{
-							jrqDatei.WriteLine("BinID = " + list[i].BIN);
+							jrqDatei.WriteLine("BinID = " + RoboterListe[i].BIN);
 						}
 					}
 					else
@@ -732,11 +720,11 @@ namespace RoboNetBurner
 						jrqDatei.WriteLine("Copies = " + num_copies.Value.ToString());
 						jrqDatei.WriteLine("Deletefiles = YES");
 						jrqDatei.WriteLine("RobotName = " + SingleRoboterName);
-						foreach (RoboterVerwenden item2 in list)
+						foreach (RoboterVerwenden roboter in RoboterListe)
 						{
-							if (item2.RoboterName == SingleRoboterName && item2.BIN != "x")
+							if (roboter.RoboterName == SingleRoboterName && roboter.BIN != "x")
 							{
-								jrqDatei.WriteLine("BinID = " + item2.BIN);
+								jrqDatei.WriteLine("BinID = " + roboter.BIN);
 							}
 						}
 						// Setting i to the copy count, which is at least 1 by the control's
@@ -746,16 +734,16 @@ namespace RoboNetBurner
 					}
 					foreach (DataRow row in AudioFileTabelle.Rows)
 					{
-						string text2 = "";
+						string PreGapZusatz = "";
 						// The pregap is multiplied by 75. The default of 1 gives 75 and a
 						// ",Pregap75" suffix, while a pregap of 2 gives 150 and no suffix.
-						int num4 = checked(Convert.ToInt16(row["PreGap"]) * 75);
-						if (num4 != 150)
+						int PreGapWert = Convert.ToInt16(row["PreGap"]) * 75;
+						if (PreGapWert != 150)
 						{
-							text2 = "Pregap" + num4.ToString();
+							PreGapZusatz = "Pregap" + PreGapWert.ToString();
 							// Only the file name is kept, joined to the ServerPTBurn setting and
 							// the ZeitDatei folder the tracks were copied to.
-							jrqDatei.WriteLine("AudioFile = " + RoboNetBurner.Properties.Settings.Default.ServerPTBurn + "\\" + ZeitDatei + "\\" + Path.GetFileName(row[RoboNetBurner.Resources.sprache.Audio_LiedName].ToString()) + "," + text2);
+							jrqDatei.WriteLine("AudioFile = " + RoboNetBurner.Properties.Settings.Default.ServerPTBurn + "\\" + ZeitDatei + "\\" + Path.GetFileName(row[RoboNetBurner.Resources.sprache.Audio_LiedName].ToString()) + "," + PreGapZusatz);
 						}
 						else
 						{
@@ -789,11 +777,11 @@ namespace RoboNetBurner
 							if (File.Exists(tb_Druckdatei.Text))
 							{
 								FileInfo fileInfo = new FileInfo(tb_Druckdatei.Text);
-								text = fileInfo.Extension;
+								EigeneEndung = fileInfo.Extension;
 								// The label is copied beside the job folder as ZeitDatei plus its
 								// extension and referenced through the server path.
-								File.Copy(tb_Druckdatei.Text, _PTBurnPfad + "\\" + ZeitDatei + text, true);
-								jrqDatei.WriteLine("PrintLabel = " + RoboNetBurner.Properties.Settings.Default.ServerPTBurn + "\\" + ZeitDatei + text);
+								File.Copy(tb_Druckdatei.Text, _PTBurnPfad + "\\" + ZeitDatei + EigeneEndung, true);
+								jrqDatei.WriteLine("PrintLabel = " + RoboNetBurner.Properties.Settings.Default.ServerPTBurn + "\\" + ZeitDatei + EigeneEndung);
 								if (RoboNetBurner.Properties.Settings.Default.usePrinterSettings)
 								{
 									jrqDatei.WriteLine("PrintQuality = " + RoboNetBurner.Properties.Settings.Default.PrintQuality.ToString());
@@ -901,10 +889,10 @@ namespace RoboNetBurner
 				return;
 			}
 			DataGridViewSelectedRowCollection selectedRows = tabelle_lieder.SelectedRows;
-			foreach (DataGridViewRow item in selectedRows)
+			foreach (DataGridViewRow row in selectedRows)
 			{
-				GesamtSpielDauer = checked(GesamtSpielDauer - Convert.ToInt32(item.Cells[1].Value));
-				tabelle_lieder.Rows.Remove(item);
+				GesamtSpielDauer -= Convert.ToInt32(row.Cells[1].Value);
+				tabelle_lieder.Rows.Remove(row);
 			}
 			pg_datenmenge.Value = Math.Max(0, Math.Min(GesamtSpielDauer, pg_datenmenge.Maximum));
 		}
@@ -956,7 +944,7 @@ namespace RoboNetBurner
 						_EigenePreviewStdJpgVorschauTmp = _PTBurnPfad + "\\" + ZeitDatei + ".tmp\\" + ZeitDatei + ".JPG";
 						PreviewTimer.Enabled = true;
 					}
-					catch (Exception ex)
+					catch (Exception)
 					{
 						IxnotorDialog.Show(RoboNetBurner.Resources.sprache.PrintPreviewError, RoboNetBurner.Resources.sprache.MsgBox_Warnung, MessageBoxButtons.OK, MessageBoxIcon.Hand);
 					}
@@ -987,7 +975,7 @@ namespace RoboNetBurner
 				streamWriter.WriteLine("MergeField = " + tb_z6.Text);
 				streamWriter.Close();
 			}
-			catch (Exception ex)
+			catch (Exception)
 			{
 				IxnotorDialog.Show(RoboNetBurner.Resources.sprache.PrintPreviewError, RoboNetBurner.Resources.sprache.MsgBox_Warnung, MessageBoxButtons.OK, MessageBoxIcon.Hand);
 				return;
@@ -1005,7 +993,7 @@ namespace RoboNetBurner
 					File.Delete(_PTBurnPfad + "\\" + ZeitDatei + ".std");
 				}
 			}
-			catch (Exception ex2)
+			catch (Exception)
 			{
 			}
 		}
@@ -1156,10 +1144,10 @@ namespace RoboNetBurner
 			if (cb_printfile.SelectedItem != null)
 			{
 				string Beschreibung = cb_printfile.SelectedItem.ToString();
-				int num = LabelListe.FindIndex((LabelDetails lbl) => lbl.Beschreibung == Beschreibung);
-				if (num >= 0)
+				int LabelIndex = LabelListe.FindIndex((LabelDetails lbl) => lbl.Beschreibung == Beschreibung);
+				if (LabelIndex >= 0)
 				{
-					LabelName = LabelListe[num].StdName;
+					LabelName = LabelListe[LabelIndex].StdName;
 					if (File.Exists(_PTBurnPfad + "\\Labels\\" + LabelName.Substring(0, LabelName.Length - 3) + "jpg"))
 					{
 						pictureBox1.ImageLocation = _PTBurnPfad + "\\Labels\\" + LabelName.Substring(0, LabelName.Length - 3) + "jpg";
@@ -1232,31 +1220,31 @@ namespace RoboNetBurner
 			// With PurerName "Name." the paths become Labels\TmpName.jpg, Labels\Name.CSV and
 			// Name.PTM in the PTBurn folder.
 			string VorschauBild = _PTBurnPfad + "\\Labels\\Tmp" + PurerName + "jpg";
-			string text = _PTBurnPfad + "\\Labels\\" + PurerName + "CSV";
-			string text2 = _PTBurnPfad + "\\" + PurerName + "PTM";
+			string CsvDatei = _PTBurnPfad + "\\Labels\\" + PurerName + "CSV";
+			string PtmDatei = _PTBurnPfad + "\\" + PurerName + "PTM";
 			try
 			{
 				// The old preview is deleted first so the wait loop below cannot find a stale
 				// image.
 				File.Delete(VorschauBild);
 			}
-			catch (Exception ex)
+			catch (Exception)
 			{
 			}
 			try
 			{
-				using (StreamWriter streamWriter = new StreamWriter(text, append: false, PtburnText.Ansi))
+				using (StreamWriter streamWriter = new StreamWriter(CsvDatei, append: false, PtburnText.Ansi))
 				{
 					streamWriter.WriteLine(CsvZeile);
 				}
-				using JrqDatei jrqDatei = new JrqDatei(text2, PtburnText.Ansi);
+				using JrqDatei jrqDatei = new JrqDatei(PtmDatei, PtburnText.Ansi);
 				jrqDatei.WriteLine("Message = GENERATE_PREVIEW");
 				jrqDatei.WriteLine("PathFrom = " + _PTBurnPfad + "\\Labels\\" + PurerName + "STD");
 				jrqDatei.WriteLine("PathTo = " + _PTBurnPfad + "\\Labels\\Tmp" + PurerName + "jpg");
 				jrqDatei.WriteLine("DPI = 200");
 				jrqDatei.Commit();
 			}
-			catch (Exception ex2)
+			catch (Exception)
 			{
 			}
 			// If the form is already gone, the request files are removed and no wait starts.
@@ -1265,20 +1253,20 @@ namespace RoboNetBurner
 				pictureBox1.Image = RoboNetBurner.Properties.Resources.big_loading_indicator;
 			}))
 			{
-				try { File.Delete(text2); } catch { }
-				try { File.Delete(text); } catch { }
+				try { File.Delete(PtmDatei); } catch { }
+				try { File.Delete(CsvDatei); } catch { }
 				return;
 			}
 			// Polls every 100 ms. A disposed form or the 30-second deadline removes the request
 			// files, including a possible .tmp variant, and draws the hint image.
-			DateTime dateTime = DateTime.Now.AddSeconds(30.0);
+			DateTime Frist = DateTime.Now.AddSeconds(VorschauTimeoutSekunden);
 			while (!File.Exists(VorschauBild))
 			{
-				if (base.IsDisposed || DateTime.Now > dateTime)
+				if (IsDisposed || DateTime.Now > Frist)
 				{
-					try { File.Delete(text2); } catch { }
-					try { File.Delete(text2 + ".tmp"); } catch { }
-					try { File.Delete(text); } catch { }
+					try { File.Delete(PtmDatei); } catch { }
+					try { File.Delete(PtmDatei + ".tmp"); } catch { }
+					try { File.Delete(CsvDatei); } catch { }
 					VorschauUiSetzen(VorschauHinweisAnzeigen);
 					return;
 				}
@@ -1301,7 +1289,7 @@ namespace RoboNetBurner
 		{
 			try
 			{
-				if (base.IsDisposed || !base.IsHandleCreated)
+				if (IsDisposed || !IsHandleCreated)
 				{
 					return false;
 				}
@@ -1325,18 +1313,17 @@ namespace RoboNetBurner
 		/// </summary>
 		private void VorschauHinweisAnzeigen()
 		{
-			int num = Math.Max(pictureBox1.Width, 100);
-			int num2 = Math.Max(pictureBox1.Height, 60);
-			Bitmap image = new Bitmap(num, num2);
+			int breite = Math.Max(pictureBox1.Width, 100);
+			int hoehe = Math.Max(pictureBox1.Height, 60);
+			Bitmap image = new Bitmap(breite, hoehe);
 			using (Graphics graphics = Graphics.FromImage(image))
 			{
 				using Font font = new Font(Font.FontFamily, 9f);
-				StringFormat stringFormat = new StringFormat();
-				stringFormat.Alignment = StringAlignment.Center;
-				stringFormat.LineAlignment = StringAlignment.Center;
-				using StringFormat format = stringFormat;
+				using StringFormat format = new StringFormat();
+				format.Alignment = StringAlignment.Center;
+				format.LineAlignment = StringAlignment.Center;
 				graphics.Clear(Color.White);
-				graphics.DrawString("Vorschau nicht verfügbar – läuft der PTBurn-Dienst?", font, Brushes.DarkRed, new RectangleF(4f, 4f, checked((float)(num - 8)), checked((float)(num2 - 8))), format);
+				graphics.DrawString("Vorschau nicht verfügbar – läuft der PTBurn-Dienst?", font, Brushes.DarkRed, new RectangleF(4f, 4f, breite - 8, hoehe - 8), format);
 			}
 			pictureBox1.Image = image;
 		}

@@ -354,7 +354,7 @@ public class DataJobFrm : IxnotorForm
 	/// bytes. Unknown names fall back to the CD value and leave lb_maxMB unchanged. The robot list
 	/// is then refilled for the new medium.
 	/// </summary>
-	private void comboBox1_SelectedIndexChanged(object sender, EventArgs e)
+	private void cb_medientypen_SelectedIndexChanged(object sender, EventArgs e)
 	{
 		switch (cb_medientypen.SelectedItem.ToString())
 		{
@@ -526,8 +526,8 @@ public class DataJobFrm : IxnotorForm
 		// MaxSize stays 0.
 		try
 		{
-			// Selecting index 0 raises comboBox1_SelectedIndexChanged, which sets the capacity and
-			// fills the robot list.
+			// Selecting index 0 raises cb_medientypen_SelectedIndexChanged, which sets the capacity
+			// and fills the robot list.
 			cb_medientypen.SelectedIndex = 0;
 		}
 		catch (Exception)
@@ -557,11 +557,11 @@ public class DataJobFrm : IxnotorForm
 	/// </summary>
 	private void RoboterListeEinlesen()
 	{
-		foreach (RoboterConFigClass item in _RoboterConfigs)
+		foreach (RoboterConFigClass RoboterConfig in _RoboterConfigs)
 		{
-			if (File.Exists(_PTBurnPfad + "\\Status\\" + item.RoboterName + ".xml"))
+			if (File.Exists(_PTBurnPfad + "\\Status\\" + RoboterConfig.RoboterName + ".xml"))
 			{
-				_AktuelleRoboter.Add(new RoboterConFigClass(_PTBurnPfad + "\\Status\\" + item.RoboterName + ".xml", item.RoboterName, item.RoboterTyp, item.RoboterIniFile));
+				_AktuelleRoboter.Add(new RoboterConFigClass(_PTBurnPfad + "\\Status\\" + RoboterConfig.RoboterName + ".xml", RoboterConfig.RoboterName, RoboterConfig.RoboterTyp, RoboterConfig.RoboterIniFile));
 			}
 		}
 	}
@@ -630,14 +630,14 @@ public class DataJobFrm : IxnotorForm
 			LabelName = cb_printfile.SelectedItem.ToString()!;
 			// The combo shows descriptions, so the description is mapped back to the template to
 			// get its .std name and merge field count.
-			int num = LabelListe.FindIndex((LabelDetails lbl) => lbl.Beschreibung == LabelName);
-			if (num < 0)
+			int LabelIndex = LabelListe.FindIndex((LabelDetails lbl) => lbl.Beschreibung == LabelName);
+			if (LabelIndex < 0)
 			{
 				IxnotorDialog.Show("Bitte wähle eine Etikettenvorlage aus.", sprache.MsgBox_Warnung, MessageBoxButtons.OK, MessageBoxIcon.Warning);
 				return;
 			}
-			LabelName = LabelListe[num].StdName;
-			MergeFieldAnzahl = LabelListe[num].AnzahlFelder;
+			LabelName = LabelListe[LabelIndex].StdName;
+			MergeFieldAnzahl = LabelListe[LabelIndex].AnzahlFelder;
 		}
 		// Start stays disabled from here on; the form closes once the job is written.
 		btn_start.Enabled = false;
@@ -655,12 +655,12 @@ public class DataJobFrm : IxnotorForm
 		}
 		// Otherwise TmpDir is copied into Workdir asynchronously with a progress dialog, and the
 		// job is written in Kopierer_EV_copyComplete.
-		CopyFiles.CopyFiles copyFiles = new CopyFiles.CopyFiles(TmpDir, Workdir);
-		DIA_CopyFiles dIA_CopyFiles = new DIA_CopyFiles();
-		dIA_CopyFiles.SynchronizationObject = this;
-		copyFiles.EV_copyComplete += Kopierer_EV_copyComplete;
-		copyFiles.EV_copyCanceled += Kopierer_EV_copyCanceled;
-		copyFiles.CopyAsync(dIA_CopyFiles);
+		CopyFiles.CopyFiles DatenKopieren = new CopyFiles.CopyFiles(TmpDir, Workdir);
+		DIA_CopyFiles copyDialog = new DIA_CopyFiles();
+		copyDialog.SynchronizationObject = this;
+		DatenKopieren.EV_copyComplete += Kopierer_EV_copyComplete;
+		DatenKopieren.EV_copyCanceled += Kopierer_EV_copyCanceled;
+		DatenKopieren.CopyAsync(copyDialog);
 	}
 
 	/// <summary>
@@ -700,10 +700,10 @@ public class DataJobFrm : IxnotorForm
 	/// <summary>
 	/// Returns the configured speed for the medium as text; an unknown medium gives "100".
 	/// </summary>
-	private string GetBurnSpeed(string IstGeschwindigkeit)
+	private string GetBurnSpeed(string Medium)
 	{
 		string result = "";
-		switch (IstGeschwindigkeit)
+		switch (Medium)
 		{
 		case "CD":
 			result = Settings.Default.SPEED_CD.ToString();
@@ -733,12 +733,11 @@ public class DataJobFrm : IxnotorForm
 	/// </summary>
 	private void JobAnlegen()
 	{
-		string relpath = "";
+		string EigeneEndung = "";
 		// Number of robots offered in the combo, that is, those matching the medium; used as the
 		// threshold for splitting copies.
-		int count = cb_RoboterNamen.Items.Count;
-		int num = 0;
-		List<RoboterVerwenden> list = new List<RoboterVerwenden>();
+		int AnzahlRoboter = cb_RoboterNamen.Items.Count;
+		List<RoboterVerwenden> RoboterListe = new List<RoboterVerwenden>();
 		// Uses the same filter as RoboterListeFuellen, so list positions match the combo order.
 		foreach (RoboterConFigClass roboterConfig in _RoboterConfigs)
 		{
@@ -751,12 +750,10 @@ public class DataJobFrm : IxnotorForm
 				if (roboterConfig.RoboterTyp != "6")
 				{
 					roboterVerwenden.AnzahlDrives = 2;
-					num += 2;
 				}
 				else
 				{
 					roboterVerwenden.AnzahlDrives = 1;
-					num++;
 				}
 				roboterVerwenden.Kioskmode = roboterConfig.KioskModus;
 				// In kiosk mode, both bins holding the medium give BIN "0", only Bin0 gives "2"
@@ -781,90 +778,90 @@ public class DataJobFrm : IxnotorForm
 				{
 					roboterVerwenden.BIN = "x";
 				}
-				list.Add(roboterVerwenden);
+				RoboterListe.Add(roboterVerwenden);
 			}
 		}
-		int num2 = 1;
-		int[]? testarray = null;
+		int AnzahlJobs = 1;
+		int[]? KopienJeRoboter = null;
 		// Splitting applies only when there are more copies than matching robots; with three
 		// robots and two copies, a single job goes to the selected robot. Each array entry is the
 		// copy count for the robot at the same list position.
-		if (radio_LoadBalancing.Checked && !Settings.Default.LoadBalancing && num_copies.Value > count)
+		if (radio_LoadBalancing.Checked && !Settings.Default.LoadBalancing && num_copies.Value > AnzahlRoboter)
 		{
-			testarray = KopienVerteilung.VerteileKopien((int)num_copies.Value, list.Select((RoboterVerwenden r) => r.AnzahlDrives).ToList());
-			num2 = testarray.Length;
+			KopienJeRoboter = KopienVerteilung.VerteileKopien((int)num_copies.Value, RoboterListe.Select((RoboterVerwenden r) => r.AnzahlDrives).ToList());
+			AnzahlJobs = KopienJeRoboter.Length;
 		}
 		else if (Settings.Default.LoadBalancing)
 		{
 			// With the global setting, one job per copy is written, each with Copies = 1 and no
 			// RobotName.
-			num2 = (int)num_copies.Value;
+			AnzahlJobs = (int)num_copies.Value;
 		}
 		else
 		{
-			num2 = 1;
+			AnzahlJobs = 1;
 		}
-		for (int i = 0; i < num2; i++)
+		for (int i = 0; i < AnzahlJobs; i++)
 		{
 			// Entries below one produce no file, but i still names the files, so the job numbers
 			// can have gaps.
-			if (testarray != null && testarray[i] < 1)
+			if (KopienJeRoboter != null && KopienJeRoboter[i] < 1)
 			{
 				continue;
 			}
-			using JrqDatei result = new JrqDatei(_PTBurnPfad + "\\" + ZeitDatei + "_" + i + ".jrq", PtburnText.Ansi);
-			result.WriteLine("JobID = " + ZeitDatei + "_" + i);
+			using JrqDatei jrqDatei = new JrqDatei(_PTBurnPfad + "\\" + ZeitDatei + "_" + i + ".jrq", PtburnText.Ansi);
+			jrqDatei.WriteLine("JobID = " + ZeitDatei + "_" + i);
 			if (Settings.Default.LoadBalancing)
 			{
-				result.WriteLine("Copies = 1");
+				jrqDatei.WriteLine("Copies = 1");
 				// Jobs that share one Data folder write Deletefiles = NO; only the single-job
 				// branch writes YES.
-				result.WriteLine("Deletefiles = NO");
+				jrqDatei.WriteLine("Deletefiles = NO");
 			}
-			else if (radio_LoadBalancing.Checked && !Settings.Default.LoadBalancing && num_copies.Value > count)
+			else if (radio_LoadBalancing.Checked && !Settings.Default.LoadBalancing && num_copies.Value > AnzahlRoboter)
 			{
-				result.WriteLine("Deletefiles = NO");
-				result.WriteLine("Copies = " + testarray[i]);
-				result.WriteLine("RobotName = " + list[i].RoboterName);
-				if (list[i].BIN != "x")
+				jrqDatei.WriteLine("Deletefiles = NO");
+				jrqDatei.WriteLine("Copies = " + KopienJeRoboter[i]);
+				jrqDatei.WriteLine("RobotName = " + RoboterListe[i].RoboterName);
+				if (RoboterListe[i].BIN != "x")
 				{
-					result.WriteLine("BinID = " + list[i].BIN);
+					jrqDatei.WriteLine("BinID = " + RoboterListe[i].BIN);
 				}
 			}
 			else
 			{
-				result.WriteLine("Copies = " + num_copies.Value);
-				result.WriteLine("Deletefiles = YES");
-				result.WriteLine("RobotName = " + SingleRoboter);
-				foreach (RoboterVerwenden item in list)
+				jrqDatei.WriteLine("Copies = " + num_copies.Value);
+				jrqDatei.WriteLine("Deletefiles = YES");
+				jrqDatei.WriteLine("RobotName = " + SingleRoboter);
+				foreach (RoboterVerwenden roboter in RoboterListe)
 				{
-					if (item.RoboterName == SingleRoboter && item.BIN != "x")
+					if (roboter.RoboterName == SingleRoboter && roboter.BIN != "x")
 					{
-						result.WriteLine("BinID = " + item.BIN);
+						jrqDatei.WriteLine("BinID = " + roboter.BIN);
 					}
 				}
 				// Moves i past the loop bound, so this branch writes exactly one file.
 				i = (int)num_copies.Value;
 			}
 			// Data uses the server's path to the work folder, not the local _PTBurnPfad.
-			result.WriteLine("Data = " + _ServerPTBurn + "\\" + ZeitDatei);
-			result.WriteLine("BurnSpeed = " + GetBurnSpeed(MedienTyp));
-			result.WriteLine("ClientID = " + Environment.MachineName);
+			jrqDatei.WriteLine("Data = " + _ServerPTBurn + "\\" + ZeitDatei);
+			jrqDatei.WriteLine("BurnSpeed = " + GetBurnSpeed(MedienTyp));
+			jrqDatei.WriteLine("ClientID = " + Environment.MachineName);
 			if (tb_VolumeName.Text.Length > 0)
 			{
-				result.WriteLine("VolumeName = " + VolumeName);
+				jrqDatei.WriteLine("VolumeName = " + VolumeName);
 			}
 			if (Settings.Default.CloseDisc)
 			{
-				result.WriteLine("CloseDisc = YES");
+				jrqDatei.WriteLine("CloseDisc = YES");
 			}
 			else
 			{
-				result.WriteLine("CloseDisc = NO");
+				jrqDatei.WriteLine("CloseDisc = NO");
 			}
 			if (Settings.Default.TestBurn)
 			{
-				result.WriteLine("TESTRECORD = YES");
+				jrqDatei.WriteLine("TESTRECORD = YES");
 			}
 			if (!rb_print_no.Checked)
 			{
@@ -873,14 +870,14 @@ public class DataJobFrm : IxnotorForm
 				if (rb_print_self.Checked && File.Exists(tb_Druckdatei.Text))
 				{
 					FileInfo fileInfo = new FileInfo(tb_Druckdatei.Text);
-					relpath = fileInfo.Extension;
-					File.Copy(tb_Druckdatei.Text, _PTBurnPfad + "\\" + ZeitDatei + relpath, true);
-					result.WriteLine("PrintLabel = " + Settings.Default.ServerPTBurn + "\\" + ZeitDatei + relpath);
+					EigeneEndung = fileInfo.Extension;
+					File.Copy(tb_Druckdatei.Text, _PTBurnPfad + "\\" + ZeitDatei + EigeneEndung, true);
+					jrqDatei.WriteLine("PrintLabel = " + Settings.Default.ServerPTBurn + "\\" + ZeitDatei + EigeneEndung);
 					if (Settings.Default.usePrinterSettings)
 					{
-						result.WriteLine("PrintQuality = " + Settings.Default.PrintQuality);
-						result.WriteLine("PrintInnerDiam = " + Settings.Default.PrintInnerDiam);
-						result.WriteLine("PrintOuterMargin = " + Settings.Default.PrintOuterMargin);
+						jrqDatei.WriteLine("PrintQuality = " + Settings.Default.PrintQuality);
+						jrqDatei.WriteLine("PrintInnerDiam = " + Settings.Default.PrintInnerDiam);
+						jrqDatei.WriteLine("PrintOuterMargin = " + Settings.Default.PrintOuterMargin);
 					}
 				}
 				// A missing own label only warns; the job is still written without a PrintLabel
@@ -896,43 +893,43 @@ public class DataJobFrm : IxnotorForm
 						// A template that is not in the Labels folder is replaced by Standard.std.
 						if (LabelName != "" && File.Exists(_PTBurnPfad + "\\Labels\\" + LabelName))
 						{
-							result.WriteLine("PrintLabel = " + Settings.Default.ServerPTBurn + "\\Labels\\" + LabelName);
+							jrqDatei.WriteLine("PrintLabel = " + Settings.Default.ServerPTBurn + "\\Labels\\" + LabelName);
 						}
 						else
 						{
-							result.WriteLine("PrintLabel = " + Settings.Default.ServerPTBurn + "\\Labels\\Standard.std");
+							jrqDatei.WriteLine("PrintLabel = " + Settings.Default.ServerPTBurn + "\\Labels\\Standard.std");
 						}
 						// Writes one MergeField line per field up to the template's count, in
 						// field order; a count of 3 writes fields 1 to 3.
 						if (MergeFieldAnzahl > 0)
 						{
-							result.WriteLine("MergeField = " + tb_z1.Text);
+							jrqDatei.WriteLine("MergeField = " + tb_z1.Text);
 						}
 						if (MergeFieldAnzahl > 1)
 						{
-							result.WriteLine("MergeField = " + tb_z2.Text);
+							jrqDatei.WriteLine("MergeField = " + tb_z2.Text);
 						}
 						if (MergeFieldAnzahl > 2)
 						{
-							result.WriteLine("MergeField = " + tb_z3.Text);
+							jrqDatei.WriteLine("MergeField = " + tb_z3.Text);
 						}
 						if (MergeFieldAnzahl > 3)
 						{
-							result.WriteLine("MergeField = " + tb_z4.Text);
+							jrqDatei.WriteLine("MergeField = " + tb_z4.Text);
 						}
 						if (MergeFieldAnzahl > 4)
 						{
-							result.WriteLine("MergeField = " + tb_z5.Text);
+							jrqDatei.WriteLine("MergeField = " + tb_z5.Text);
 						}
 						if (MergeFieldAnzahl > 5)
 						{
-							result.WriteLine("MergeField = " + tb_z6.Text);
+							jrqDatei.WriteLine("MergeField = " + tb_z6.Text);
 						}
 						if (Settings.Default.usePrinterSettings)
 						{
-							result.WriteLine("PrintQuality = " + Settings.Default.PrintQuality);
-							result.WriteLine("PrintInnerDiam = " + Settings.Default.PrintInnerDiam);
-							result.WriteLine("PrintOuterMargin = " + Settings.Default.PrintOuterMargin);
+							jrqDatei.WriteLine("PrintQuality = " + Settings.Default.PrintQuality);
+							jrqDatei.WriteLine("PrintInnerDiam = " + Settings.Default.PrintInnerDiam);
+							jrqDatei.WriteLine("PrintOuterMargin = " + Settings.Default.PrintOuterMargin);
 						}
 					}
 					catch (Exception ex)
@@ -941,7 +938,7 @@ public class DataJobFrm : IxnotorForm
 					}
 				}
 			}
-			result.Commit();
+			jrqDatei.Commit();
 		}
 	}
 
@@ -1093,12 +1090,12 @@ public class DataJobFrm : IxnotorForm
 			return;
 		}
 		string Beschreibung = cb_printfile.SelectedItem.ToString()!;
-		int num = LabelListe.FindIndex((LabelDetails lbl) => lbl.Beschreibung == Beschreibung);
-		if (num < 0)
+		int LabelIndex = LabelListe.FindIndex((LabelDetails lbl) => lbl.Beschreibung == Beschreibung);
+		if (LabelIndex < 0)
 		{
 			return;
 		}
-		LabelName = LabelListe[num].StdName;
+		LabelName = LabelListe[LabelIndex].StdName;
 		if (File.Exists(_PTBurnPfad + "\\Labels\\" + LabelName.Substring(0, LabelName.Length - 3) + "jpg"))
 		{
 			pictureBox1.ImageLocation = _PTBurnPfad + "\\Labels\\" + LabelName.Substring(0, LabelName.Length - 3) + "jpg";
@@ -1209,10 +1206,6 @@ public class DataJobFrm : IxnotorForm
 		if (!KitRunner!.IsBusy)
 			KitRunner.RunWorkerAsync();
 		BackgroundWorker backgroundWorker = sender as BackgroundWorker;
-		if (e.Argument != null)
-		{
-			int num = (int)e.Argument;
-		}
 		long directorySize = GetDirectorySize(backgroundWorker, TmpDir, includeSubDirectories: true, MaxSize);
 		// A cancelled count measured only part of the data: no size is shown and Start stays off.
 		if (backgroundWorker.CancellationPending)
@@ -1228,12 +1221,12 @@ public class DataJobFrm : IxnotorForm
 			IxnotorDialog.Show(sprache.Data_TooBig, sprache.MsgBox_Warnung, MessageBoxButtons.OK, MessageBoxIcon.Warning);
 			MethodInvoker method = delegate
 			{
-				int num2 = MegaBytes - pg_datenmenge.Maximum;
+				int ZuVielMegaBytes = MegaBytes - pg_datenmenge.Maximum;
 				btn_start.Enabled = false;
 				lb_megabyte.Text = MegaBytes + "MB";
 				pg_datenmenge.Value = pg_datenmenge.Maximum;
 				lb_megabyte.ForeColor = IxnotorTheme.Danger;
-				lb_tooMuch.Text = num2 + "MB" + sprache.JobFrmTooMuch;
+				lb_tooMuch.Text = ZuVielMegaBytes + "MB" + sprache.JobFrmTooMuch;
 				lb_tooMuch.ForeColor = IxnotorTheme.Danger;
 			};
 			try
@@ -1286,30 +1279,30 @@ public class DataJobFrm : IxnotorForm
 	/// </summary>
 	private void KitRunner_DoWork(object sender, DoWorkEventArgs e)
 	{
-		bool flag = true;
-		int num = 0;
+		bool aufwaerts = true;
+		int wert = 0;
 		while (!KitRunner!.CancellationPending)
 		{
-			if (flag)
+			if (aufwaerts)
 			{
-				num++;
+				wert++;
 			}
 			else
 			{
-				num--;
+				wert--;
 			}
 			Thread.Sleep(50);
-			if (num == 100)
+			if (wert == 100)
 			{
-				flag = false;
+				aufwaerts = false;
 			}
-			if (num == 0)
+			if (wert == 0)
 			{
-				flag = true;
+				aufwaerts = true;
 			}
 			if (!KitRunner.CancellationPending)
 			{
-				KitRunner.ReportProgress(num);
+				KitRunner.ReportProgress(wert);
 			}
 		}
 	}
@@ -1345,21 +1338,21 @@ public class DataJobFrm : IxnotorForm
 	/// </summary>
 	public static long GetDirectorySize(BackgroundWorker bw, string path, bool includeSubDirectories, long Maximal)
 	{
-		long num = 0L;
+		long groesse = 0L;
 		if (includeSubDirectories)
 		{
 			try
 			{
 				string[] directories = Directory.GetDirectories(path);
-				foreach (string path2 in directories)
+				foreach (string unterordner in directories)
 				{
 					if (!bw.CancellationPending)
 					{
-						num += GetDirectorySize(bw, path2, includeSubDirectories, Maximal);
+						groesse += GetDirectorySize(bw, unterordner, includeSubDirectories, Maximal);
 					}
 					else
 					{
-						num = 0L;
+						groesse = 0L;
 					}
 				}
 			}
@@ -1373,13 +1366,13 @@ public class DataJobFrm : IxnotorForm
 			foreach (string fileName in files)
 			{
 				FileInfo fileInfo = new FileInfo(fileName);
-				num += fileInfo.Length;
+				groesse += fileInfo.Length;
 			}
 		}
 		catch
 		{
 		}
-		return num;
+		return groesse;
 	}
 
 	/// <summary>
@@ -1427,7 +1420,7 @@ public class DataJobFrm : IxnotorForm
 	{
 		string vorschauBild = _PTBurnPfad + "\\Labels\\Tmp" + PurerName + "jpg";
 		string csvPath = _PTBurnPfad + "\\Labels\\" + PurerName + "CSV";
-		string path = _PTBurnPfad + "\\" + PurerName + "PTM";
+		string PtmDatei = _PTBurnPfad + "\\" + PurerName + "PTM";
 		try
 		{
 			File.Delete(vorschauBild);
@@ -1441,7 +1434,7 @@ public class DataJobFrm : IxnotorForm
 			{
 				streamWriter.WriteLine(CsvZeile);
 			}
-			using JrqDatei jrqDatei = new JrqDatei(path, PtburnText.Ansi);
+			using JrqDatei jrqDatei = new JrqDatei(PtmDatei, PtburnText.Ansi);
 			jrqDatei.WriteLine("Message = GENERATE_PREVIEW");
 			jrqDatei.WriteLine("PathFrom = " + _PTBurnPfad + "\\Labels\\" + PurerName + "STD");
 			jrqDatei.WriteLine("PathTo = " + _PTBurnPfad + "\\Labels\\Tmp" + PurerName + "jpg");
@@ -1460,7 +1453,7 @@ public class DataJobFrm : IxnotorForm
 		{
 			try
 			{
-				File.Delete(path);
+				File.Delete(PtmDatei);
 			}
 			catch (Exception)
 			{
@@ -1474,23 +1467,23 @@ public class DataJobFrm : IxnotorForm
 			}
 			return;
 		}
-		DateTime dateTime = DateTime.Now.AddSeconds(30.0);
+		DateTime Frist = DateTime.Now.AddSeconds(VorschauTimeoutSekunden);
 		while (!File.Exists(vorschauBild))
 		{
 			// On timeout or a disposed form, the request, its .tmp variant and the CSV are
 			// removed, and the hint image replaces the loading image.
-			if (base.IsDisposed || DateTime.Now > dateTime)
+			if (IsDisposed || DateTime.Now > Frist)
 			{
 				try
 				{
-					File.Delete(path);
+					File.Delete(PtmDatei);
 				}
 				catch (Exception)
 				{
 				}
 				try
 				{
-					File.Delete(path + ".tmp");
+					File.Delete(PtmDatei + ".tmp");
 				}
 				catch (Exception)
 				{
@@ -1525,11 +1518,11 @@ public class DataJobFrm : IxnotorForm
 		// closing during the call yields false instead of an exception.
 		try
 		{
-			if (base.IsDisposed || !base.IsHandleCreated)
+			if (IsDisposed || !IsHandleCreated)
 			{
 				return false;
 			}
-			base.Invoke(Aktion);
+			Invoke(Aktion);
 			return true;
 		}
 		catch (ObjectDisposedException)
@@ -1679,7 +1672,7 @@ public class DataJobFrm : IxnotorForm
 			cb_medientypen.FormattingEnabled = true;
 			resources.ApplyResources(cb_medientypen, "cb_medientypen");
 			cb_medientypen.Name = "cb_medientypen";
-			cb_medientypen.SelectedIndexChanged += new System.EventHandler(comboBox1_SelectedIndexChanged);
+			cb_medientypen.SelectedIndexChanged += new System.EventHandler(cb_medientypen_SelectedIndexChanged);
 			resources.ApplyResources(pg_datenmenge, "pg_datenmenge");
 			pg_datenmenge.Name = "pg_datenmenge";
 			resources.ApplyResources(lb_0MB, "lb_0MB");

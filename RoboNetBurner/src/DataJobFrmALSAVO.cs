@@ -160,7 +160,7 @@ namespace RoboNetBurner
 		/// 4,600,000,000. An unknown medium falls back to the CD numbers but leaves the label text
 		/// unchanged.
 		/// </summary>
-		private void comboBox1_SelectedIndexChanged(object sender, EventArgs e)
+		private void cb_medientypen_SelectedIndexChanged(object sender, EventArgs e)
 		{
 			#region Select Media
 			switch (cb_medientypen.SelectedItem.ToString())
@@ -381,10 +381,10 @@ namespace RoboNetBurner
 		/// <summary>
 		/// Maps the medium name to the configured speed; unknown names get "100".
 		/// </summary>
-		private string GetBurnSpeed(string IstGeschwindigkeit)
+		private string GetBurnSpeed(string Medium)
 		{
 			string IntGeschwindigkeit = "";
-			switch (IstGeschwindigkeit)
+			switch (Medium)
 			{
 				case "CD":
 					IntGeschwindigkeit = RoboNetBurner.Properties.Settings.Default.SPEED_CD.ToString();
@@ -417,9 +417,8 @@ namespace RoboNetBurner
 			// LW_gesamt counts the robots listed for the medium and is the threshold for splitting
 			// copies.
 			int LW_gesamt = cb_RoboterNamen.Items.Count;
-			int LW_Verwendet = 0;
 
-			int[] Read = null;
+			int[] KopienJeRoboter = null;
 			List<RoboterVerwenden> RoboterNameQuelle = new List<RoboterVerwenden>();
 
 			// Same filter as RoboterListeFuellen, so RoboterNameQuelle lines up with the robots
@@ -439,14 +438,11 @@ namespace RoboNetBurner
 						{
 							// <<  Zwei LWs
 							RobName.AnzahlDrives = 2;
-							LW_Verwendet++;
-							LW_Verwendet++;
 						}
 						else
 						{
 							// << Ein LW
 							RobName.AnzahlDrives = 1;
-							LW_Verwendet++;
 						}
 
 						// KioskModus definieren
@@ -486,29 +482,29 @@ namespace RoboNetBurner
 			// LoadBalancing on, one single-copy file is written per copy. Otherwise a single file
 			// is written. E.g. 5 copies with 2 listed robots and the radio checked take the split
 			// path, while 2 copies with 2 robots write one file.
-			int Gesamtkopien = 1;
+			int AnzahlJobs = 1;
 			// Verteilung der Jobs je nach gewählter Option
 			if (radio_LoadBalancing.Checked && !RoboNetBurner.Properties.Settings.Default.LoadBalancing && num_copies.Value > LW_gesamt) // Job auf die Roboter aufteilen
 			{
-				// Read is indexed with the same i as RoboterNameQuelle below, so entry i is the
-				// number of copies for robot i.
-				Read = KopienVerteilung.VerteileKopien((int)num_copies.Value, RoboterNameQuelle.Select(r => r.AnzahlDrives).ToList());
-				Gesamtkopien = Read.Length;
+				// KopienJeRoboter is indexed with the same i as RoboterNameQuelle below, so entry i
+				// is the number of copies for robot i.
+				KopienJeRoboter = KopienVerteilung.VerteileKopien((int)num_copies.Value, RoboterNameQuelle.Select(r => r.AnzahlDrives).ToList());
+				AnzahlJobs = KopienJeRoboter.Length;
 			}
 			else if (RoboNetBurner.Properties.Settings.Default.LoadBalancing) // gleiche Anzahl von Kopien auf die jeweiligen Roboter
 			{
-				Gesamtkopien = (int)num_copies.Value;
+				AnzahlJobs = (int)num_copies.Value;
 			}
 			else // jeweils nur ein Roboter muss bedient werden. --> es kann auch einen Robotergruppenauftrag geben, wenn die Anzahl der zu brennenden Kopien größer als die Anzahl der Geräte ist
 			{
-				Gesamtkopien = 1;
+				AnzahlJobs = 1;
 			}
 
-			for (int i = 0; i < Gesamtkopien; i++)
+			for (int i = 0; i < AnzahlJobs; i++)
 			{
 				// In split mode robots with fewer than one copy get no file; in the other modes
-				// Read is null and every iteration writes.
-				if (Read == null || Read[i] >= 1)
+				// KopienJeRoboter is null and every iteration writes.
+				if (KopienJeRoboter == null || KopienJeRoboter[i] >= 1)
 				{
 					// Named ZeitDatei_i.jrq in the burn path, so each loop index gives its own
 					// job.
@@ -526,7 +522,7 @@ namespace RoboNetBurner
 						else if (radio_LoadBalancing.Checked && !Settings.Default.LoadBalancing && num_copies.Value > LW_gesamt) // Job auf die Roboter aufteilen
 						{
 							DateiNeu.WriteLine("Deletefiles = NO");
-							DateiNeu.WriteLine("Copies = " + Read[i]);
+							DateiNeu.WriteLine("Copies = " + KopienJeRoboter[i]);
 							DateiNeu.WriteLine("RobotName = " + RoboterNameQuelle[i].RoboterName);
 							if (RoboterNameQuelle[i].BIN != "x")
 							{
@@ -549,7 +545,7 @@ namespace RoboNetBurner
 								}
 							}
 
-							// Pushes i past Gesamtkopien, which is 1 here, so the loop ends after
+							// Pushes i past AnzahlJobs, which is 1 here, so the loop ends after
 							// this file.
 							i = (int)num_copies.Value;
 						}
@@ -713,7 +709,7 @@ namespace RoboNetBurner
 		{
 			pictureBox1.Image = Properties.Resources.big_loading_indicator;
 			string CSVFile = _PTBurnPfad + @"\Labels\ALSAVO.CSV";
-			string DPMFile = _PTBurnPfad + @"\ALSAVO.PTM";
+			string PTMFile = _PTBurnPfad + @"\ALSAVO.PTM";
 			string JPGFile = _PTBurnPfad + @"\Labels\ALSAVO.JPG";
 			string MergeField1 = "Auftragsnummer";
 			string MergeField2 = "1st of June 2015";
@@ -746,7 +742,7 @@ namespace RoboNetBurner
 
 				}
 
-				StreamWriter DiePreviewDatei = new StreamWriter(DPMFile, false, PtburnText.Ansi);
+				StreamWriter DiePreviewDatei = new StreamWriter(PTMFile, false, PtburnText.Ansi);
 				DiePreviewDatei.WriteLine("Message = " + "GENERATE_PREVIEW");
 				DiePreviewDatei.WriteLine("PathFrom = " + _PTBurnPfad + @"\Labels\ALSAVO.STD");
 				DiePreviewDatei.WriteLine("PathTo = " + _PTBurnPfad + @"\Labels\ALSAVO.JPG");
@@ -762,10 +758,9 @@ namespace RoboNetBurner
 				return;
 			}
 
-			string PicFile = _PTBurnPfad + @"\Labels\ALSAVO.JPG";
-			if (File.Exists(PicFile))
+			if (File.Exists(JPGFile))
 			{
-				pictureBox1.ImageLocation = PicFile;
+				pictureBox1.ImageLocation = JPGFile;
 				PreviewTimer.Stop();
 				PreviewTimer.Enabled = false;
 			}
@@ -821,11 +816,6 @@ namespace RoboNetBurner
 		{
 			// Get the BackgroundWorker that raised this event.
 			BackgroundWorker worker = sender as BackgroundWorker;
-
-			if (e.Argument != null)
-			{
-				int gb = (int)e.Argument;
-			}
 
 			long SizeVeri = GetDirectorySize(worker, QuellDir, true, MaxSize);
 			int MegaBytes = Convert.ToInt32(SizeVeri / 1000000);
@@ -895,26 +885,26 @@ namespace RoboNetBurner
 		private void KitRunner_DoWork(object sender, DoWorkEventArgs e)
 		{
 			bool go_higher = true;
-			int Persent = 0;
+			int Percent = 0;
 			while (KitRunner.CancellationPending != true)
 			{
 				if (go_higher)
 				{
-					Persent++;
+					Percent++;
 				}
 				else
 				{
-					Persent--;
+					Percent--;
 				}
 
 				System.Threading.Thread.Sleep(50);              // 50ms = ca. 5 sec
 
-				if (Persent == 100)
+				if (Percent == 100)
 				{
 					go_higher = false;
 				}
 
-				if (Persent == 0)
+				if (Percent == 0)
 				{
 					go_higher = true;
 				}
@@ -922,7 +912,7 @@ namespace RoboNetBurner
 				// Skips the report once cancellation is pending.
 				if (!KitRunner.CancellationPending)
 				{
-					KitRunner.ReportProgress(Persent);      // Übermittlung der Fortschrittsinfos 
+					KitRunner.ReportProgress(Percent);      // Übermittlung der Fortschrittsinfos 
 				}
 			}
 		}
@@ -1038,7 +1028,7 @@ namespace RoboNetBurner
 				}
 				else
 				{
-					tb_VolumeName.Text = tb_VolumeName.Text = MINOVIA_OrderID.Substring(0, 8);
+					tb_VolumeName.Text = MINOVIA_OrderID.Substring(0, 8);
 					VolumeName = MINOVIA_OrderID.Substring(0, 8);
 				}
 
@@ -1136,7 +1126,7 @@ namespace RoboNetBurner
 			cb_medientypen.FormattingEnabled = true;
 			resources.ApplyResources(cb_medientypen, "cb_medientypen");
 			cb_medientypen.Name = "cb_medientypen";
-			cb_medientypen.SelectedIndexChanged += new EventHandler(comboBox1_SelectedIndexChanged);
+			cb_medientypen.SelectedIndexChanged += new EventHandler(cb_medientypen_SelectedIndexChanged);
 			// 
 			// pg_datenmenge
 			// 

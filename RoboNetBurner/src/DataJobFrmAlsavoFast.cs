@@ -217,7 +217,7 @@ namespace RoboNetBurner
         string BHHsdatum(DateTime Lieferdatum)
         {
             string Merg = "";
-            switch  (checked(Lieferdatum.Month))
+            switch  (Lieferdatum.Month)
             {
                 case 1:
                 {
@@ -290,8 +290,7 @@ namespace RoboNetBurner
         /// </summary>
         string BHHSORDERNUMMER(string Pfad)
         {
-            string newPath = Regex.Replace(Pfad, @"[^\d,_]", ""); 
-            return newPath;
+            return Regex.Replace(Pfad, @"[^\d,_]", "");
         }
 
         /// <summary>
@@ -319,7 +318,7 @@ namespace RoboNetBurner
             {
                 if (_currNode.Checked)
                 {
-                    JobsCount = checked(JobsCount + 1);
+                    JobsCount++;
                 }
             }
             JobsCounter = 0;
@@ -336,10 +335,10 @@ namespace RoboNetBurner
                     {
                         IxnotorDialog.Show($@"Quellpfad nicht zugreifbar (Rechte) oder existiert nicht mehr. Nehme nächsten Job und spare diesen aus.", "Hinweis", MessageBoxButtons.OK, MessageBoxIcon.Error);
                         // A skipped folder writes no job, so it is not waited for.
-                        JobsCount = checked(JobsCount - 1);
+                        JobsCount--;
                         continue;
                     }
-                    JobsCounter = checked(JobsCounter + 1);
+                    JobsCounter++;
 
                     // The job ID names both this folder and the .jrq file, and the Data line in
                     // JobAnlegen points to the same ID under the server path.
@@ -415,7 +414,7 @@ namespace RoboNetBurner
                     else
                     {
                         IxnotorDialog.Show("Der Auftrag " + _currNode.FullPath + " ist zu groß für eine " + MedienTyp + " und wird übersprungen", "Hinweis", MessageBoxButtons.OK, MessageBoxIcon.Warning);
-                        JobsCount = checked(JobsCount - 1);
+                        JobsCount--;
                     }
                 }
             }
@@ -460,8 +459,7 @@ namespace RoboNetBurner
                     }
                 }
 
-                string IstGeschwindigkeit = GetBurnSpeed(MedienTyp);
-                jrqDatei.WriteLine("BurnSpeed = " + IstGeschwindigkeit);
+                jrqDatei.WriteLine("BurnSpeed = " + GetBurnSpeed(MedienTyp));
                 if (Settings.Default.CloseDisc)
                 {
                     jrqDatei.WriteLine("CloseDisc = YES");
@@ -495,7 +493,7 @@ namespace RoboNetBurner
                 // last write.
                 jrqDatei.Commit();
             }
-            JobsCopied = checked(JobsCopied + 1);
+            JobsCopied++;
             if (JobsCopied == JobsCount)
             {
                 // Invoke runs Close on the form's UI thread.
@@ -541,10 +539,10 @@ namespace RoboNetBurner
         /// <summary>
         /// Maps a disc type to its configured speed as text; an unknown type gives "100".
         /// </summary>
-        private string GetBurnSpeed(string IstGeschwindigkeit)
+        private string GetBurnSpeed(string Medium)
         {
             string NurZahlen = "";
-            switch (IstGeschwindigkeit)
+            switch (Medium)
             {
                 case "CD":
                     NurZahlen = RoboNetBurner.Properties.Settings.Default.SPEED_CD.ToString();
@@ -572,8 +570,7 @@ namespace RoboNetBurner
         /// <summary>
         /// Adds up the file lengths recursively, skipping subfolders named Internes in any letter
         /// case at every depth. Folders or files that can't be read are swallowed and count as
-        /// zero, and the checked addition throws on overflow. Maximal is only passed down
-        /// unchanged.
+        /// zero. Maximal is only passed down unchanged.
         /// </summary>
         public static long GetDirectorySize(string path, bool includeSubDirectories, long Maximal)
         {
@@ -588,7 +585,7 @@ namespace RoboNetBurner
                         DirectoryInfo dirInfo = new DirectoryInfo(dir);
                         if (dirInfo.Name.ToUpper() != "INTERNES")
                         {
-                            Size = checked(Size + GetDirectorySize(dir, includeSubDirectories, Maximal));
+                            Size += GetDirectorySize(dir, includeSubDirectories, Maximal);
                         }
                     }
                 }
@@ -601,7 +598,7 @@ namespace RoboNetBurner
                 foreach (string fName in filesInPath)
                 {
                     FileInfo fInfo = new FileInfo(fName);
-                    Size = checked(Size + fInfo.Length);
+                    Size += fInfo.Length;
                 }
             }
             catch { }
@@ -619,7 +616,7 @@ namespace RoboNetBurner
             foreach (TreeNode CurrentNode in treeView1.Nodes)
             {
                 if (CurrentNode.Checked == true)
-                    SelectedNodes = checked(SelectedNodes + 1);
+                    SelectedNodes++;
             }
             if (SelectedNodes > 0)
             {

@@ -80,7 +80,7 @@ namespace RoboNetBurner
         /// the rest; for example, a value of 3 enables fields 1 to 3 and disables 4 to 6. Disabled
         /// boxes keep their text, and btn_add_Click still reads all six boxes.
         /// </summary>
-        private void numericUpDown1_ValueChanged(object sender, System.EventArgs e)
+        private void AnzFelder_UPDOWN_ValueChanged(object sender, System.EventArgs e)
         {
 
             if (AnzFelder_UPDOWN.Value > 0)
@@ -373,7 +373,7 @@ namespace RoboNetBurner
                 // Keeps the trailing dot after removing the extension: "cd.std" becomes "cd.", so
                 // the files below are named cd.CSV, cd.PTM, cd.STD and cd.jpg (the name the job
                 // forms look for).
-                string shortstdname = Path.GetFileNameWithoutExtension(row.Cells[sprache.Formulare_StdFile].Value.ToString()) + ".";
+                string shortstdname = Path.GetFileNameWithoutExtension(StdFile) + ".";
                 try
                 {
                     // Overwrites the CSV with a single line holding all six field texts joined by
@@ -619,7 +619,7 @@ namespace RoboNetBurner
             0});
             this.AnzFelder_UPDOWN.Name = "AnzFelder_UPDOWN";
             this.helpProvider1.SetShowHelp(this.AnzFelder_UPDOWN, ((bool)(resources.GetObject("AnzFelder_UPDOWN.ShowHelp"))));
-            this.AnzFelder_UPDOWN.ValueChanged += new System.EventHandler(this.numericUpDown1_ValueChanged);
+            this.AnzFelder_UPDOWN.ValueChanged += new System.EventHandler(this.AnzFelder_UPDOWN_ValueChanged);
             // 
             // label2
             // 

@@ -225,42 +225,42 @@ namespace RoboNetBurner
             // search all files and translate them to Print jobs.
             // Print jobs are for inp and jrq.
             // Other jobs are for error, qrj, and don files.
-            string[] SucheAnalogZweitCopy = Directory.GetFiles(this.PTBurnPfad, "*.inp");
-            string[] SucheAnalogErstCopy = Directory.GetFiles(this.PTBurnPfad, "*.jrq");
-            string[] SucheDigitalZweitCopy = Directory.GetFiles(this.PTBurnPfad, "*.qrj");
-            string[] SucheDigitalErstCopy = Directory.GetFiles(this.PTBurnPfad, "*.err");
-            string[] SucheSchonWeg = Directory.GetFiles(this.PTBurnPfad, "*.don");
+            string[] InpDateien = Directory.GetFiles(this.PTBurnPfad, "*.inp");
+            string[] JrqDateien = Directory.GetFiles(this.PTBurnPfad, "*.jrq");
+            string[] QrjDateien = Directory.GetFiles(this.PTBurnPfad, "*.qrj");
+            string[] ErrDateien = Directory.GetFiles(this.PTBurnPfad, "*.err");
+            string[] DonDateien = Directory.GetFiles(this.PTBurnPfad, "*.don");
 
-            foreach (string DateiName in SucheAnalogZweitCopy)
+            foreach (string VollerPfad in InpDateien)
             {
                 // Keeps the text after the last backslash: C:\burn\abc.jrq gives abc.jrq; with no
                 // backslash LastIndexOf returns -1 and the whole string is kept.
-                string Dateiname = DateiName.Substring(DateiName.LastIndexOf(@"\") + 1);
-                this.AddJobs(Dateiname, DateiName);
+                string Dateiname = VollerPfad.Substring(VollerPfad.LastIndexOf(@"\") + 1);
+                this.AddJobs(Dateiname, VollerPfad);
             }
 
-            foreach (string DateiName in SucheAnalogErstCopy)
+            foreach (string VollerPfad in JrqDateien)
             {
-                string Dateiname = DateiName.Substring(DateiName.LastIndexOf(@"\") + 1);
-                this.AddJobs(Dateiname, DateiName);
+                string Dateiname = VollerPfad.Substring(VollerPfad.LastIndexOf(@"\") + 1);
+                this.AddJobs(Dateiname, VollerPfad);
             }
 
-            foreach (string DateiName in SucheDigitalZweitCopy)
+            foreach (string VollerPfad in QrjDateien)
             {
-                string Dateiname = DateiName.Substring(DateiName.LastIndexOf(@"\") + 1);
-                this.AddJobs(Dateiname, DateiName);
+                string Dateiname = VollerPfad.Substring(VollerPfad.LastIndexOf(@"\") + 1);
+                this.AddJobs(Dateiname, VollerPfad);
             }
 
-            foreach (string DateiName in SucheDigitalErstCopy)
+            foreach (string VollerPfad in ErrDateien)
             {
-                string Dateiname = DateiName.Substring(DateiName.LastIndexOf(@"\") + 1);
-                this.AddJobs(Dateiname, DateiName);
+                string Dateiname = VollerPfad.Substring(VollerPfad.LastIndexOf(@"\") + 1);
+                this.AddJobs(Dateiname, VollerPfad);
             }
 
-            foreach (string DateiName in SucheSchonWeg)
+            foreach (string VollerPfad in DonDateien)
             {
-                string Dateiname = DateiName.Substring(DateiName.LastIndexOf(@"\") + 1);
-                this.AddJobs(Dateiname, DateiName);
+                string Dateiname = VollerPfad.Substring(VollerPfad.LastIndexOf(@"\") + 1);
+                this.AddJobs(Dateiname, VollerPfad);
             }
         }
 
@@ -423,20 +423,20 @@ namespace RoboNetBurner
         }
 
         /// <summary>
-        /// Opens JobErrorFrm modally for the current row, passing the third cell's text and the job
-        /// id from the first cell.
+        /// Opens JobErrorFrm modally for the current row, passing the robot name from the third cell
+        /// and the job id from the first cell.
         /// </summary>
         private void fehlerAnzeigenToolStripMenuItem_Click(object sender, EventArgs e)
         {
             if (this.dataGridView1.Rows.Count > 0)
             {
-                string StatusInfo = "";
+                string RoboterName = "";
                 string JobId = "";
                 try
                 {
                     // With no current row or a null cell value, the exception is swallowed and an
                     // empty string is passed on.
-                    StatusInfo = this.dataGridView1.CurrentRow.Cells[2].Value.ToString();
+                    RoboterName = this.dataGridView1.CurrentRow.Cells[2].Value.ToString();
                 }
                 catch
                 {
@@ -454,7 +454,7 @@ namespace RoboNetBurner
                     JobId = Convert.ToString(this.dataGridView1.CurrentRow.Cells[0].Value);
                 }
 
-                JobErrorFrm FehlerFrm = new JobErrorFrm(this._Roboterliste, StatusInfo, JobId);
+                JobErrorFrm FehlerFrm = new JobErrorFrm(this._Roboterliste, RoboterName, JobId);
                 FehlerFrm.ShowDialog();
 
             }
@@ -515,10 +515,10 @@ namespace RoboNetBurner
                 {
                     // JobFileFrm receives only the file name with its extension, not the folder,
                     // and opens non-modally as a child of the same MDI parent.
-                    JobFileFrm JobFaleAnsicht = new JobFileFrm(JobId + endung);
-                    JobFaleAnsicht.Text = @"Job: " + JobId;
-                    JobFaleAnsicht.MdiParent = this.MdiParent;
-                    JobFaleAnsicht.Show();
+                    JobFileFrm JobFileAnsicht = new JobFileFrm(JobId + endung);
+                    JobFileAnsicht.Text = @"Job: " + JobId;
+                    JobFileAnsicht.MdiParent = this.MdiParent;
+                    JobFileAnsicht.Show();
                 }
                 else
                 {
@@ -708,40 +708,40 @@ namespace RoboNetBurner
                 // search all files and translate them to Print jobs.
                 // Print jobs are for inp and jrq.
                 // Other jobs are for error, qrj, and don files.
-                string[] SucheAnalogZweitCopy = Directory.GetFiles(this.PTBurnPfad, "*.inp");
-                string[] SucheAnalogErstCopy = Directory.GetFiles(this.PTBurnPfad, "*.jrq");
-                string[] SucheDigitalZweitCopy = Directory.GetFiles(this.PTBurnPfad, "*.qrj");
-                string[] SucheDigitalErstCopy = Directory.GetFiles(this.PTBurnPfad, "*.err");
-                string[] SucheSchonWeg = Directory.GetFiles(this.PTBurnPfad, "*.don");
+                string[] InpDateien = Directory.GetFiles(this.PTBurnPfad, "*.inp");
+                string[] JrqDateien = Directory.GetFiles(this.PTBurnPfad, "*.jrq");
+                string[] QrjDateien = Directory.GetFiles(this.PTBurnPfad, "*.qrj");
+                string[] ErrDateien = Directory.GetFiles(this.PTBurnPfad, "*.err");
+                string[] DonDateien = Directory.GetFiles(this.PTBurnPfad, "*.don");
 
-                foreach (string DateiName in SucheAnalogZweitCopy)
+                foreach (string VollerPfad in InpDateien)
                 {
-                    string Dateiname = DateiName.Substring(DateiName.LastIndexOf(@"\") + 1);
-                    this.AddJobs(Dateiname, DateiName);
+                    string Dateiname = VollerPfad.Substring(VollerPfad.LastIndexOf(@"\") + 1);
+                    this.AddJobs(Dateiname, VollerPfad);
                 }
 
-                foreach (string DateiName in SucheAnalogErstCopy)
+                foreach (string VollerPfad in JrqDateien)
                 {
-                    string Dateiname = DateiName.Substring(DateiName.LastIndexOf(@"\") + 1);
-                    this.AddJobs(Dateiname, DateiName);
+                    string Dateiname = VollerPfad.Substring(VollerPfad.LastIndexOf(@"\") + 1);
+                    this.AddJobs(Dateiname, VollerPfad);
                 }
 
-                foreach (string DateiName in SucheDigitalZweitCopy)
+                foreach (string VollerPfad in QrjDateien)
                 {
-                    string Dateiname = DateiName.Substring(DateiName.LastIndexOf(@"\") + 1);
-                    this.AddJobs(Dateiname, DateiName);
+                    string Dateiname = VollerPfad.Substring(VollerPfad.LastIndexOf(@"\") + 1);
+                    this.AddJobs(Dateiname, VollerPfad);
                 }
 
-                foreach (string DateiName in SucheDigitalErstCopy)
+                foreach (string VollerPfad in ErrDateien)
                 {
-                    string Dateiname = DateiName.Substring(DateiName.LastIndexOf(@"\") + 1);
-                    this.AddJobs(Dateiname, DateiName);
+                    string Dateiname = VollerPfad.Substring(VollerPfad.LastIndexOf(@"\") + 1);
+                    this.AddJobs(Dateiname, VollerPfad);
                 }
 
-                foreach (string DateiName in SucheSchonWeg)
+                foreach (string VollerPfad in DonDateien)
                 {
-                    string Dateiname = DateiName.Substring(DateiName.LastIndexOf(@"\") + 1);
-                    this.AddJobs(Dateiname, DateiName);
+                    string Dateiname = VollerPfad.Substring(VollerPfad.LastIndexOf(@"\") + 1);
+                    this.AddJobs(Dateiname, VollerPfad);
                 }
 
 

@@ -100,7 +100,7 @@ namespace RoboNetBurner
             cb_medientypen.FormattingEnabled = true;
             resources.ApplyResources(cb_medientypen, "cb_medientypen");
             cb_medientypen.Name = "cb_medientypen";
-            cb_medientypen.SelectedIndexChanged += comboBox1_SelectedIndexChanged;
+            cb_medientypen.SelectedIndexChanged += cb_medientypen_SelectedIndexChanged;
             // 
             // cb_RoboterNamen
             // 

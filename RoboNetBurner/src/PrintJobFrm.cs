@@ -195,7 +195,7 @@ namespace RoboNetBurner
             }
         }
 
-        private void comboBox1_SelectedIndexChanged(object sender, EventArgs e)
+        private void cb_medientypen_SelectedIndexChanged(object sender, EventArgs e)
         {
             // Each media change rebuilds the robot list, since only robots that carry the selected
             // media in one of their bins may be chosen.
@@ -318,9 +318,9 @@ namespace RoboNetBurner
             {
                 cb_medientypen.Items.Add(medien);
             }
-            // Setting the index fires comboBox1_SelectedIndexChanged and so RoboterListeFuellen;
-            // with no media the assignment throws, the exception is swallowed, and the robot list
-            // stays as the constructor filled it.
+            // Setting the index fires cb_medientypen_SelectedIndexChanged and so
+            // RoboterListeFuellen; with no media the assignment throws, the exception is swallowed,
+            // and the robot list stays as the constructor filled it.
             try
             {
                 cb_medientypen.SelectedIndex = 0;
@@ -474,12 +474,10 @@ namespace RoboNetBurner
         /// </summary>
         private void JobAnlegen()
         {
-            string PrintFile = "";
+            string EigeneEndung = "";
 
             // MachineCount anzahl der robter
             int MachineCount = cb_RoboterNamen.Items.Count;
-            // Drive Counter
-            int DriveCounter = 0;
             // Robot class empty var
             List<RoboterVerwenden> RoboterV = new();
 
@@ -489,8 +487,7 @@ namespace RoboNetBurner
                 {
                     if (robo.Bin0Media == cb_medientypen.Text || robo.Bin1Media == cb_medientypen.Text)
                     {
-                        RoboterVerwenden robot;
-                        robot = new RoboterVerwenden();
+                        RoboterVerwenden robot = new RoboterVerwenden();
                         robot.RoboterName = robo.RoboterName;
                         robot.NutzePrintParameter = robo.UsePrintOptions;
                         // Type "6" counts as one drive, every other type as two; these drive
@@ -498,13 +495,10 @@ namespace RoboNetBurner
                         if (robo.RoboterTyp != "6")
                         {
                             robot.AnzahlDrives = 2;
-                            DriveCounter = DriveCounter + 1;
-                            DriveCounter = DriveCounter + 1;
                         }
                         else
                         {
                             robot.AnzahlDrives = 1;
-                            DriveCounter = DriveCounter + 1;
                         }
                         robot.Kioskmode = robo.KioskModus;
                         // For kiosk robots the bin ID follows which bins hold the chosen media:
@@ -545,11 +539,10 @@ namespace RoboNetBurner
             if (radio_LoadBalancing.Checked && !Settings.Default.LoadBalancing && num_copies.Value > MachineCount)
             {
                 // Wenn mehr Kopien als Roboter vorhanden sind → verteilen
-                int[] verteilung = KopienVerteilung.VerteileKopien((int)num_copies.Value, RoboterV.Select(r => r.AnzahlDrives).ToList());
+                Copies_Array = KopienVerteilung.VerteileKopien((int)num_copies.Value, RoboterV.Select(r => r.AnzahlDrives).ToList());
                 // One job file per array entry, where entry i belongs to RoboterV[i]; the
                 // KopienVerteilung call receives the copy count and each robot's drive count.
-                int_anzahlJobsAnlegen = verteilung.Length;
-                Copies_Array = verteilung;
+                int_anzahlJobsAnlegen = Copies_Array.Length;
             }
             else if (Settings.Default.LoadBalancing)
             {
@@ -618,12 +611,12 @@ namespace RoboNetBurner
                             if (File.Exists(tb_Druckdatei.Text))
                             {
                                 FileInfo fi = new FileInfo(tb_Druckdatei.Text);
-                                PrintFile = fi.Extension;
+                                EigeneEndung = fi.Extension;
                                 // The file is copied through the local path _PTBurnPfad, but the
                                 // job references it through the server-side ServerPTBurn path with
                                 // the same name.
-                                File.Copy(tb_Druckdatei.Text, _PTBurnPfad + "\\" + ZeitDatei + PrintFile, true);
-                                writer.WriteLine("PrintLabel = " + Settings.Default.ServerPTBurn + "\\" + ZeitDatei + PrintFile);
+                                File.Copy(tb_Druckdatei.Text, _PTBurnPfad + "\\" + ZeitDatei + EigeneEndung, true);
+                                writer.WriteLine("PrintLabel = " + Settings.Default.ServerPTBurn + "\\" + ZeitDatei + EigeneEndung);
 
                               
                                 // Defaultwerte, wenn Druckereinstellungen verwendet werden sollen
